@@ -114,3 +114,12 @@ public enum CaseFormDataType
     UpdateUser,
     DeleteUser
 }
+
+/// <summary>
+/// Int values of the on/off settings: False = 0, True = 1.
+/// </summary>
+public static class BoolParam
+{
+    public const int False = 0;
+    public const int True = 1;
+}

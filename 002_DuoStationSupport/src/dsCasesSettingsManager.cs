@@ -58,13 +58,13 @@ public class dsCasesSettingsManager
     {
         switch ((CaseType)caseType)
         {
-            case CaseType.Allmant: return GeneralCasesSettings;
-            case CaseType.Support: return SupportCasesSettings;
-            case CaseType.Inköp: return PurchaseCasesSettings;
-            case CaseType.Ändring: return ChangeCasesSettings;
-            case CaseType.Problem: return ProblemCasesSettings;
-            case CaseType.Incident: return IncidentCasesSettings;
-            case CaseType.Förfrågan: return RequestCasesSettings;
+            case CaseType.DS_CASE_TYPE_GENERAL: return GeneralCasesSettings;
+            case CaseType.DS_CASE_TYPE_SUPPORT: return SupportCasesSettings;
+            case CaseType.DS_CASE_TYPE_PURCHASE: return PurchaseCasesSettings;
+            case CaseType.DS_CASE_TYPE_CHANGE: return ChangeCasesSettings;
+            case CaseType.DS_CASE_TYPE_PROBLEM: return ProblemCasesSettings;
+            case CaseType.DS_CASE_TYPE_INCIDENT: return IncidentCasesSettings;
+            case CaseType.DS_CASE_TYPE_REQUEST: return RequestCasesSettings;
             default: return GeneralCasesSettings;
         }
     }
@@ -80,7 +80,7 @@ public class dsCasesSettingsManager
 
         try
         {
-            string fileName = SystemPath + @"\" + CASES_SETTINGS_FILE;
+            string fileName = Path.Combine(SystemPath, CASES_SETTINGS_FILE);
             reader = XmlReader.Create(fileName);                           // XmlReader создает быстрый поток чтения данных в подходящем стиле
             XmlDocument doc = new XmlDocument();
             doc.Load(reader);
@@ -351,7 +351,7 @@ public class dsCasesSettingsManager
         {
             list.Add(new dsValueItem
             {
-                Value = (int)CaseType.Allmant,
+                Value = (int)CaseType.DS_CASE_TYPE_GENERAL,
                 Order = GeneralCasesSettings.Order
             });
         }
@@ -359,7 +359,7 @@ public class dsCasesSettingsManager
         {
             list.Add(new dsValueItem
             {
-                Value = (int)CaseType.Support,
+                Value = (int)CaseType.DS_CASE_TYPE_SUPPORT,
                 Order = SupportCasesSettings.Order
             });
         }
@@ -367,7 +367,7 @@ public class dsCasesSettingsManager
         {
             list.Add(new dsValueItem
             {
-                Value = (int)CaseType.Inköp,
+                Value = (int)CaseType.DS_CASE_TYPE_PURCHASE,
                 Order = PurchaseCasesSettings.Order
             });
         }
@@ -375,7 +375,7 @@ public class dsCasesSettingsManager
         {
             list.Add(new dsValueItem
             {
-                Value = (int)CaseType.Ändring,
+                Value = (int)CaseType.DS_CASE_TYPE_CHANGE,
                 Order = ChangeCasesSettings.Order
             });
         }
@@ -383,7 +383,7 @@ public class dsCasesSettingsManager
         {
             list.Add(new dsValueItem
             {
-                Value = (int)CaseType.Problem,
+                Value = (int)CaseType.DS_CASE_TYPE_PROBLEM,
                 Order = ProblemCasesSettings.Order
             });
         }
@@ -391,7 +391,7 @@ public class dsCasesSettingsManager
         {
             list.Add(new dsValueItem
             {
-                Value = (int)CaseType.Incident,
+                Value = (int)CaseType.DS_CASE_TYPE_INCIDENT,
                 Order = IncidentCasesSettings.Order
             });
         }
@@ -399,7 +399,7 @@ public class dsCasesSettingsManager
         {
             list.Add(new dsValueItem
             {
-                Value = (int)CaseType.Förfrågan,
+                Value = (int)CaseType.DS_CASE_TYPE_REQUEST,
                 Order = RequestCasesSettings.Order
             });
         }

@@ -63,7 +63,7 @@ namespace DuoStationSupport.Controllers
             objCustomer = new CustomerDataAccessLayer(ConfigurationExtensions.GetConnectionString(Configuration, "DuoSTATION"));
             objItService = new ItServicesDataAccessLayer(ConfigurationExtensions.GetConnectionString(Configuration, "DuoSTATION"));
             objItem = new ItemDataAccessLayer(ConfigurationExtensions.GetConnectionString(Configuration, "DuoSTATION"));
-            settingsManager = new dsCasesSettingsManager(config.Value.SystemPath);
+            settingsManager = new dsCasesSettingsManager(config.Value.System.SystemPath);
             settingsManager.LoadFromFile();
         }
 
@@ -89,7 +89,7 @@ namespace DuoStationSupport.Controllers
             }
             else
             {
-                langId = config.Value.DefaultLanguageID;
+                langId = config.Value.System.DefaultLanguageID;
             }
 
             if (TempData["language"] != null)
@@ -98,7 +98,7 @@ namespace DuoStationSupport.Controllers
             }
             newData.IsInternetExplorer = IsInternetExplorer();
             newData.CaseId = caseId;
-            newData.Translations = objLanguage.GetTranslations(langId,config.Value.DefaultLanguageID);
+            newData.Translations = objLanguage.GetTranslations(langId,config.Value.System.DefaultLanguageID);
             newData.CaseIdPrefix = objCase.GetPrefix();
             newData.Config = config.Value;
             settingsManager.LoadFromFile();
@@ -290,31 +290,31 @@ namespace DuoStationSupport.Controllers
             }
 
             newData.DrawerHeight = 400;
-            if(config.Value.ShowIconCases != 1)
+            if(config.Value.Show.IconCases != 1)
             {
                 newData.DrawerHeight = newData.DrawerHeight - 40;
             }
-            if (config.Value.ShowIconDevices != 1)
+            if (config.Value.Show.IconDevices != 1)
             {
                 newData.DrawerHeight = newData.DrawerHeight - 40;
             }
-            if (config.Value.ShowIconFAQ != 1)
+            if (config.Value.Show.IconFAQ != 1)
             {
                 newData.DrawerHeight = newData.DrawerHeight - 40;
             }
-            if (config.Value.ShowIconInfo != 1)
+            if (config.Value.Show.IconInfo != 1)
             {
                 newData.DrawerHeight = newData.DrawerHeight - 40;
             }
-            if (config.Value.ShowIconKB != 1)
+            if (config.Value.Show.IconKB != 1)
             {
                 newData.DrawerHeight = newData.DrawerHeight - 40;
             }
-            if (config.Value.ShowIconNewCase != 1)
+            if (config.Value.Show.IconNewCase != 1)
             {
                 newData.DrawerHeight = newData.DrawerHeight - 40;
             }
-            if (config.Value.ShowIconSearch != 1)
+            if (config.Value.Show.IconSearch != 1)
             {
                 newData.DrawerHeight = newData.DrawerHeight - 40;
             }
@@ -530,9 +530,9 @@ namespace DuoStationSupport.Controllers
             }
             else
             {
-                langId = config.Value.DefaultLanguageID;
+                langId = config.Value.System.DefaultLanguageID;
             }
-            viewModel.Translations = objLanguage.GetTranslations(langId,config.Value.DefaultLanguageID);
+            viewModel.Translations = objLanguage.GetTranslations(langId,config.Value.System.DefaultLanguageID);
             viewModel.ShowLogin = IsLoggedIn();
             viewModel.Config = config.Value;
             viewModel.SettingsManager = settingsManager;
@@ -594,7 +594,7 @@ namespace DuoStationSupport.Controllers
                 if (submission.Translations == null)
                 {
                     string langId = "";
-                    submission.Translations = objLanguage.GetTranslations(langId, config.Value.DefaultLanguageID);
+                    submission.Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID);
                     if (submission.Translations.SetLangCookie)
                     {
                         // The cookie must be stored simultaneously or you get a language out of sync until page is reloaded
@@ -686,21 +686,21 @@ namespace DuoStationSupport.Controllers
                     logger.Log();
                 }
 
-                if (config.Value.NewCaseUseCaseType == 2)
+                if (config.Value.NewCase.UseCaseType == 2)
                 {
                     if (submission.Type == null)
                     {
                         createCase = false;
                     }
                 }
-                if (config.Value.NewCaseUseCaseGroup == 2)
+                if (config.Value.NewCase.UseCaseGroup == 2)
                 {
                     if (submission.CaseGroup == null)
                     {
                         createCase = false;
                     }
                 }
-                if (config.Value.NewCaseUseTelephone == 2)
+                if (config.Value.NewCase.UseTelephone == 2)
                 {
                     if (submission.PhoneNumber == null || submission.PhoneNumber == "")
                     {
@@ -708,42 +708,42 @@ namespace DuoStationSupport.Controllers
                     }
                 }
 
-                if (config.Value.NewCaseUseCaseService == 2)
+                if (config.Value.NewCase.UseCaseService == 2)
                 {
                     if (submission.Service == System.Guid.Empty)
                     {
                         createCase = false;
                     }
                 }
-                if (config.Value.NewCaseUseCaseCategory == 2)
+                if (config.Value.NewCase.UseCaseCategory == 2)
                 {
                     if (submission.CategoryLevel1 == null)
                     {
                         createCase = false;
                     }
                 }
-                if (config.Value.NewCaseUseWorkPlace == 2)
+                if (config.Value.NewCase.UseOrganisation == 2)
                 {
                     if (submission.Organisation == System.Guid.Empty)
                     {
                         createCase = false;
                     }
                 }
-                if (config.Value.NewCaseUseReportedBy == 2)
+                if (config.Value.NewCase.UseReportedBy == 2)
                 {
                     if(submission.ReportedBy == null || submission.ReportedBy == "")
                     {
                         createCase = false;
                     }
                 }
-                if (config.Value.NewCaseUseCasePriority == 2)
+                if (config.Value.NewCase.UseCasePriority == 2)
                 {
                     if (submission.Priority == -2)
                     {
                         createCase = false;
                     }
                 }
-                if (config.Value.NewCaseUseDeviceName == 2)
+                if (config.Value.NewCase.UseDeviceName == 2)
                 {
                     if (submission.DeviceName == System.Guid.Empty)
                     {
@@ -828,7 +828,7 @@ namespace DuoStationSupport.Controllers
             {
                 string langId = "";
                
-                submission.Translations = objLanguage.GetTranslations(langId, config.Value.DefaultLanguageID);
+                submission.Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID);
                 if (submission.Translations.SetLangCookie)
                 {
                     // The cookie must be stored simultaneously or you get a language out of sync until page is reloaded
@@ -923,9 +923,9 @@ namespace DuoStationSupport.Controllers
             }
             else
             {
-                langId = config.Value.DefaultLanguageID;
+                langId = config.Value.System.DefaultLanguageID;
             }
-            viewModel.Translations = objLanguage.GetTranslations(langId, config.Value.DefaultLanguageID);
+            viewModel.Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID);
             viewModel.ShowLogin = IsLoggedIn();
             viewModel.Config = config.Value;
             viewModel.SettingsManager = settingsManager;
@@ -960,7 +960,7 @@ namespace DuoStationSupport.Controllers
                 if (submission.Translations == null)
                 {
                     string langId = "";
-                    submission.Translations = objLanguage.GetTranslations(langId, config.Value.DefaultLanguageID);
+                    submission.Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID);
                     if (submission.Translations.SetLangCookie)
                     {
                         // The cookie must be stored simultaneously or you get a language out of sync until page is reloaded
@@ -1033,7 +1033,7 @@ namespace DuoStationSupport.Controllers
             }
             else
             {
-                langId = config.Value.DefaultLanguageID;
+                langId = config.Value.System.DefaultLanguageID;
             }
             
             if (TempData["language"] != null)
@@ -1044,7 +1044,7 @@ namespace DuoStationSupport.Controllers
             var model = new ErrorViewModel
             {
                 RequestId = Activity.Current?.Id ?? HttpContext.TraceIdentifier,
-                Translations = objLanguage.GetTranslations(langId, config.Value.DefaultLanguageID)
+                Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID)
             };
             model.Config = config.Value;
             settingsManager.LoadFromFile();
@@ -1251,9 +1251,9 @@ namespace DuoStationSupport.Controllers
             }
             else
             {
-                langId = config.Value.DefaultLanguageID;
+                langId = config.Value.System.DefaultLanguageID;
             }
-            viewModel.Translations = objLanguage.GetTranslations(langId, config.Value.DefaultLanguageID);
+            viewModel.Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID);
             viewModel.ShowLogin = IsLoggedIn();
             viewModel.IsInternetExplorer = IsInternetExplorer();
             viewModel.Config = config.Value;
@@ -1491,9 +1491,9 @@ namespace DuoStationSupport.Controllers
             }
             else
             {
-                langId = config.Value.DefaultLanguageID;
+                langId = config.Value.System.DefaultLanguageID;
             }
-            LanguageViewModel lang = objLanguage.GetTranslations(langId,config.Value.DefaultLanguageID);
+            LanguageViewModel lang = objLanguage.GetTranslations(langId,config.Value.System.DefaultLanguageID);
             List<StatusViewModel> statusList = new List<StatusViewModel>();
             List<dsCaseStatus> statusConfigList = getConfigList();
             List<string> statusText = new List<string>();
@@ -1645,7 +1645,7 @@ namespace DuoStationSupport.Controllers
             if(submission.Translations == null) //IE work-around
             {
                 string langId = "";
-                submission.Translations = objLanguage.GetTranslations(langId, config.Value.DefaultLanguageID);
+                submission.Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID);
                 if (submission.Translations.SetLangCookie)
                 {
                     // The cookie must be stored simultaneously or you get a language out of sync until page is reloaded
@@ -1675,7 +1675,7 @@ namespace DuoStationSupport.Controllers
             if (cvm.Translations == null) //IE work-around
             {
                 string langId = "";
-                cvm.Translations = objLanguage.GetTranslations(langId, config.Value.DefaultLanguageID);
+                cvm.Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID);
                 if (cvm.Translations.SetLangCookie)
                 {
                     // The cookie must be stored simultaneously or you get a language out of sync until page is reloaded
@@ -1768,7 +1768,7 @@ namespace DuoStationSupport.Controllers
                 if (submission.Translations == null)
                 {
                     string langId = "";
-                    submission.Translations = objLanguage.GetTranslations(langId, config.Value.DefaultLanguageID);
+                    submission.Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID);
                     if (submission.Translations.SetLangCookie)
                     {
                         // The cookie must be stored simultaneously or you get a language out of sync until page is reloaded
@@ -1889,9 +1889,9 @@ namespace DuoStationSupport.Controllers
             }
             else
             {
-                langId = config.Value.DefaultLanguageID;
+                langId = config.Value.System.DefaultLanguageID;
             }
-            viewModel.Translations = objLanguage.GetTranslations(langId, config.Value.DefaultLanguageID);
+            viewModel.Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID);
             viewModel.ShowLogin = IsLoggedIn();
             viewModel.IsInternetExplorer = IsInternetExplorer();
             viewModel.Config = config.Value;
@@ -1970,7 +1970,7 @@ namespace DuoStationSupport.Controllers
             }
             else
             {
-                path = config.Value.FileUploadPath + "\\" + docDoc.DocumentPath;
+                path = Path.Combine(config.Value.System.FileUploadPath, docDoc.DocumentPath);
             }
             string contentRootPath = Path.GetFileNameWithoutExtension(docDoc.DocumentName) + Path.GetExtension(docDoc.DocumentPath);
             if (System.IO.File.Exists(path))
@@ -2011,7 +2011,7 @@ namespace DuoStationSupport.Controllers
             byte[] bytes = Convert.FromBase64String(myFile);          
             string fileSuffix = fileName.Substring(fileName.LastIndexOf(".")+1);
             string newFileName = Guid.NewGuid().ToString()  + "." + fileSuffix;
-            string path = config.Value.FileUploadPath + "\\" + newFileName;
+            string path = Path.Combine(config.Value.System.FileUploadPath, newFileName);
             try
             {
                 System.IO.File.WriteAllBytes(path, bytes);

@@ -52,7 +52,7 @@ namespace DuoStationSupport.Controllers
             objOS = new OSDataAccessLayer(Configuration.GetConnectionString("DuoSTATION"));
             objSysInfo = new SysInfoDataAccessLayer(Configuration.GetConnectionString("DuoSTATION"));
             objLanguage = new LanguageDataAccessLayer(config);
-            settingsManager = new dsCasesSettingsManager(config.Value.SystemPath);
+            settingsManager = new dsCasesSettingsManager(config.Value.System.SystemPath);
         }
 
         public bool IsInternetExplorer()
@@ -75,13 +75,13 @@ namespace DuoStationSupport.Controllers
             }
             else
             {
-                lang = config.Value.DefaultLanguageID;
+                lang = config.Value.System.DefaultLanguageID;
             }
             if (TempData["language"] != null)
             {
                 lang = TempData["language"].ToString();
             }
-            var model = new DevicesViewModel { Translations = objLanguage.GetTranslations(lang, config.Value.DefaultLanguageID), ReturnUrl = "device/deviceindex", Config = config.Value };
+            var model = new DevicesViewModel { Translations = objLanguage.GetTranslations(lang, config.Value.System.DefaultLanguageID), ReturnUrl = "device/deviceindex", Config = config.Value };
             model.ShowLogin = !HttpContext.User.Identity.IsAuthenticated;
             model.IsInternetExplorer = IsInternetExplorer();
             if (HttpContext.User.Identity.IsAuthenticated)
@@ -99,31 +99,31 @@ namespace DuoStationSupport.Controllers
                 model.ShowNewOrder = true;
             }
             model.DrawerHeight = 400;
-            if (config.Value.ShowIconCases != BoolParam.True)
+            if (config.Value.Show.IconCases != BoolParam.True)
             {
                 model.DrawerHeight -= 40;
             }
-            if (config.Value.ShowIconDevices != BoolParam.True)
+            if (config.Value.Show.IconDevices != BoolParam.True)
             {
                 model.DrawerHeight -= 40;
             }
-            if (config.Value.ShowIconFAQ != BoolParam.True)
+            if (config.Value.Show.IconFAQ != BoolParam.True)
             {
                 model.DrawerHeight -= 40;
             }
-            if (config.Value.ShowIconInfo != BoolParam.True)
+            if (config.Value.Show.IconInfo != BoolParam.True)
             {
                 model.DrawerHeight -= 40;
             }
-            if (config.Value.ShowIconKB != BoolParam.True)
+            if (config.Value.Show.IconKB != BoolParam.True)
             {
                 model.DrawerHeight -= 40;
             }
-            if (config.Value.ShowIconNewCase != BoolParam.True)
+            if (config.Value.Show.IconNewCase != BoolParam.True)
             {
                 model.DrawerHeight -= 40;
             }
-            if (config.Value.ShowIconSearch != BoolParam.True)
+            if (config.Value.Show.IconSearch != BoolParam.True)
             {
                 model.DrawerHeight -= 40;
             }
@@ -374,14 +374,14 @@ namespace DuoStationSupport.Controllers
             }
             else
             {
-                lang = config.Value.DefaultLanguageID;
+                lang = config.Value.System.DefaultLanguageID;
             }
             if (TempData["language"] != null)
             {
                 lang = TempData["language"].ToString();
             }
             model.InventoryId = deviceId;
-            model.Translations = objLanguage.GetTranslations(lang, config.Value.DefaultLanguageID);
+            model.Translations = objLanguage.GetTranslations(lang, config.Value.System.DefaultLanguageID);
             model.Config = config.Value;
             model.SettingsManager = settingsManager;
             var theDevice = objDevice.GetInventoryData(deviceId);

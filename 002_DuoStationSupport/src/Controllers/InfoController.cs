@@ -58,7 +58,7 @@ namespace DuoStationSupport.Controllers
             }
             else
             {
-                language = config.Value.DefaultLanguageID;
+                language = config.Value.System.DefaultLanguageID;
             }
             if (TempData["language"] != null)
             {
@@ -66,7 +66,7 @@ namespace DuoStationSupport.Controllers
             }
             InfoViewModel model = new InfoViewModel
             {
-                Translations = objLanguage.GetTranslations(language, config.Value.DefaultLanguageID),
+                Translations = objLanguage.GetTranslations(language, config.Value.System.DefaultLanguageID),
                 Config = config.Value
             };
             model.IsInternetExplorer = IsInternetExplorer();
@@ -85,15 +85,15 @@ namespace DuoStationSupport.Controllers
                 model.Title = info.InfoTitle;
                 model.Type = info.InfoType;
                 model.UniqueId = info.InfoUniqueId;
-                if (info.InfoVisibility == (byte)InfoVisibilityCases.visibility_assignedTo)
+                if (info.InfoVisibility == (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_HANDLERS)
                 {
                     model.Visibility = model.Translations.InfoDetails_VisibilityAssignedTo;
                 }
-                else if (info.InfoVisibility == (byte)InfoVisibilityCases.visibility_all)
+                else if (info.InfoVisibility == (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ALL)
                 {
                     model.Visibility = model.Translations.InfoDetails_VisibilityAll;
                 }
-                else if (info.InfoVisibility == (byte)InfoVisibilityCases.visibility_loggedIn)
+                else if (info.InfoVisibility == (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_USERS)
                 {
                     model.Visibility = model.Translations.InfoDetails_VisibilityLoggedIn;
                 }
@@ -115,7 +115,7 @@ namespace DuoStationSupport.Controllers
             }
             else
             {
-                language = config.Value.DefaultLanguageID;
+                language = config.Value.System.DefaultLanguageID;
             }
             if (TempData["language"] != null)
             {
@@ -123,7 +123,7 @@ namespace DuoStationSupport.Controllers
             }
             InfoViewModel model = new InfoViewModel
             {
-                Translations = objLanguage.GetTranslations(language, config.Value.DefaultLanguageID),
+                Translations = objLanguage.GetTranslations(language, config.Value.System.DefaultLanguageID),
                 ReturnUrl = "info/infoindex",
                 Config = config.Value
             };
@@ -189,7 +189,7 @@ namespace DuoStationSupport.Controllers
             }
             else
             {
-                language = config.Value.DefaultLanguageID;
+                language = config.Value.System.DefaultLanguageID;
             }
             if (TempData["language"] != null)
             {
@@ -197,7 +197,7 @@ namespace DuoStationSupport.Controllers
             }
             InfoViewModel model = new InfoViewModel
             {
-                Translations = objLanguage.GetTranslations(language, config.Value.DefaultLanguageID),
+                Translations = objLanguage.GetTranslations(language, config.Value.System.DefaultLanguageID),
                 ReturnUrl = "info/faqindex",
                 Config = config.Value
             };
@@ -264,7 +264,7 @@ namespace DuoStationSupport.Controllers
             }
             else
             {
-                language = config.Value.DefaultLanguageID;
+                language = config.Value.System.DefaultLanguageID;
             }
             if (TempData["language"] != null)
             {
@@ -272,7 +272,7 @@ namespace DuoStationSupport.Controllers
             }
             InfoViewModel model = new InfoViewModel
             {
-                Translations = objLanguage.GetTranslations(language, config.Value.DefaultLanguageID),
+                Translations = objLanguage.GetTranslations(language, config.Value.System.DefaultLanguageID),
                 ReturnUrl = "info/kbindex",
                 Config = config.Value
             };
@@ -323,7 +323,7 @@ namespace DuoStationSupport.Controllers
         }
         public IEnumerable<InfoViewModel> GetInfo()
         {
-            List<Info> infos = objInfo.GetAllInfo().Where(I => I.InfoType == (byte)InfoTypeCases.type_information).ToList();
+            List<Info> infos = objInfo.GetAllInfo().Where(I => I.InfoType == (byte)InfoType.DS_INFO_TYPE_INFO).ToList();
             int? category1 = getCategory(1, "Info"), category2 = getCategory(2, "Info"), category3 = getCategory(3, "Info");
             if (category1 != null)
             {
@@ -334,16 +334,16 @@ namespace DuoStationSupport.Controllers
                 var userRole = HttpContext.Request.Cookies["UserRole"];
                 if (userRole == "H" || userRole == "HD" || userRole == "A")
                 {
-                    infos = infos.Where(D => D.InfoVisibility > (byte)InfoVisibilityCases.visibility_none).ToList();
+                    infos = infos.Where(D => D.InfoVisibility > (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ADMINS).ToList();
                 }
                 else
                 {
-                    infos = infos.Where(D => D.InfoVisibility == (byte)InfoVisibilityCases.visibility_all || D.InfoVisibility == (byte)InfoVisibilityCases.visibility_loggedIn).ToList();
+                    infos = infos.Where(D => D.InfoVisibility == (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ALL || D.InfoVisibility == (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_USERS).ToList();
                 }
             }
             else
             {
-                infos = infos.Where(D => D.InfoVisibility == (byte)InfoVisibilityCases.visibility_all).ToList();
+                infos = infos.Where(D => D.InfoVisibility == (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ALL).ToList();
             }
             infos = infos.Where(D => D.InfoExpires > DateTime.Now || D.InfoExpires == null).ToList();
             infos = infos.Where(E => E.InfoTime < DateTime.Now || E.InfoTime == null).ToList();
@@ -372,7 +372,7 @@ namespace DuoStationSupport.Controllers
         }
         public IEnumerable<InfoViewModel> GetFAQ()
         {
-            List<Info> faqs = objInfo.GetAllInfo().Where(I => I.InfoType == (byte)InfoTypeCases.type_faq).ToList();
+            List<Info> faqs = objInfo.GetAllInfo().Where(I => I.InfoType == (byte)InfoType.DS_INFO_TYPE_FAQ).ToList();
             int? category1 = getCategory(1, "FAQ"), category2 = getCategory(2, "FAQ"), category3 = getCategory(3, "FAQ");
             if (category1 != null)
             {
@@ -383,16 +383,16 @@ namespace DuoStationSupport.Controllers
                 var userRole = HttpContext.Request.Cookies["UserRole"];
                 if (userRole == "H" || userRole == "HD" || userRole == "A")
                 {
-                    faqs = faqs.Where(D => D.InfoVisibility > (byte)InfoVisibilityCases.visibility_none).ToList();
+                    faqs = faqs.Where(D => D.InfoVisibility > (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ADMINS).ToList();
                 }
                 else
                 {
-                    faqs = faqs.Where(D => D.InfoVisibility == (byte)InfoVisibilityCases.visibility_all || D.InfoVisibility == (byte)InfoVisibilityCases.visibility_loggedIn).ToList();
+                    faqs = faqs.Where(D => D.InfoVisibility == (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ALL || D.InfoVisibility == (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_USERS).ToList();
                 }
             }
             else
             {
-                faqs = faqs.Where(D => D.InfoVisibility == (byte)InfoVisibilityCases.visibility_all).ToList();
+                faqs = faqs.Where(D => D.InfoVisibility == (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ALL).ToList();
             }
             faqs = faqs.Where(D => D.InfoExpires > DateTime.Now || D.InfoExpires == null).ToList();
             faqs = faqs.Where(E => E.InfoTime < DateTime.Now || E.InfoTime == null).ToList();
@@ -421,7 +421,7 @@ namespace DuoStationSupport.Controllers
         }
         public IEnumerable<InfoViewModel> GetKB()
         {
-            List<Info> kbs = objInfo.GetAllInfo().Where(I => I.InfoType == (byte)InfoTypeCases.type_KB).ToList();
+            List<Info> kbs = objInfo.GetAllInfo().Where(I => I.InfoType == (byte)InfoType.DS_INFO_TYPE_KB).ToList();
             int? category1 = getCategory(1, "KB"), category2 = getCategory(2, "KB"), category3 = getCategory(3, "KB");
             if (category1 != null)
             {
@@ -432,16 +432,16 @@ namespace DuoStationSupport.Controllers
                 var userRole = HttpContext.Request.Cookies["UserRole"];
                 if (userRole == "H" || userRole == "HD" || userRole == "A")
                 {
-                    kbs = kbs.Where(D => D.InfoVisibility > (byte)InfoVisibilityCases.visibility_none).ToList();
+                    kbs = kbs.Where(D => D.InfoVisibility > (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ADMINS).ToList();
                 }
                 else
                 {
-                    kbs = kbs.Where(D => D.InfoVisibility == (byte)InfoVisibilityCases.visibility_all || D.InfoVisibility == (byte)InfoVisibilityCases.visibility_loggedIn).ToList();
+                    kbs = kbs.Where(D => D.InfoVisibility == (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ALL || D.InfoVisibility == (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_USERS).ToList();
                 }
             }
             else
             {
-                kbs = kbs.Where(D => D.InfoVisibility == (byte)InfoVisibilityCases.visibility_all).ToList();
+                kbs = kbs.Where(D => D.InfoVisibility == (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ALL).ToList();
             }
             kbs = kbs.Where(D => D.InfoExpires > DateTime.Now || D.InfoExpires == null).ToList();
             kbs = kbs.Where(E => E.InfoTime < DateTime.Now || E.InfoTime == null).ToList();
@@ -526,31 +526,31 @@ namespace DuoStationSupport.Controllers
         private int GetDrawerHeight()
         {
             int height = 400;
-            if (config.Value.ShowIconCases != 1)
+            if (config.Value.Show.IconCases != 1)
             {
                 height -= 40;
             }
-            if (config.Value.ShowIconDevices != 1)
+            if (config.Value.Show.IconDevices != 1)
             {
                 height -= 40;
             }
-            if (config.Value.ShowIconFAQ != 1)
+            if (config.Value.Show.IconFAQ != 1)
             {
                 height -= 40;
             }
-            if (config.Value.ShowIconInfo != 1)
+            if (config.Value.Show.IconInfo != 1)
             {
                 height -= 40;
             }
-            if (config.Value.ShowIconKB != 1)
+            if (config.Value.Show.IconKB != 1)
             {
                 height -= 40;
             }
-            if (config.Value.ShowIconNewCase != 1)
+            if (config.Value.Show.IconNewCase != 1)
             {
                 height -= 40;
             }
-            if (config.Value.ShowIconSearch != 1)
+            if (config.Value.Show.IconSearch != 1)
             {
                 height -= 40;
             }

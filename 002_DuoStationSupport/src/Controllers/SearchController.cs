@@ -72,7 +72,7 @@ namespace DuoStationSupport.Controllers
                 langId = HttpContext.Request.Cookies["language"];
             }
             else
-            { langId = config.Value.DefaultLanguageID; }
+            { langId = config.Value.System.DefaultLanguageID; }
 
             if (TempData["language"] != null)
             {
@@ -80,7 +80,7 @@ namespace DuoStationSupport.Controllers
             }
 
             SearchingViewModel objLoginViewModel = new SearchingViewModel();
-            objLoginViewModel.Translations = objLanguage.GetTranslations(langId, config.Value.DefaultLanguageID);
+            objLoginViewModel.Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID);
             objLoginViewModel.ReturnUrl = "search/searchindex";
             objLoginViewModel.IsInternetExplorer = IsInternetExplorer();
             if (HttpContext.Request.Cookies["ShowNewOrder"] != null && HttpContext.Request.Cookies["ShowNewOrder"] == "true")
@@ -218,25 +218,25 @@ namespace DuoStationSupport.Controllers
         private int GetDrawerHeight()
         {
             int height = 400;
-            if (config.Value.ShowIconCases != 1)
+            if (config.Value.Show.IconCases != 1)
             {
                 height -= 40;
             }
-            if (config.Value.ShowIconDevices != 1)
+            if (config.Value.Show.IconDevices != 1)
             {
                 height -= 40;
             }
-            if (config.Value.ShowIconFAQ != 1)
+            if (config.Value.Show.IconFAQ != 1)
             {
                 height -= 40;
             }
-            if (config.Value.ShowIconInfo != 1) { height -= 40; }
-            if (config.Value.ShowIconKB != 1)
+            if (config.Value.Show.IconInfo != 1) { height -= 40; }
+            if (config.Value.Show.IconKB != 1)
             {
                 height -= 40;
             }
-            if (config.Value.ShowIconNewCase != 1) { height -= 40; }
-            if (config.Value.ShowIconSearch != 1) { height -= 40; }
+            if (config.Value.Show.IconNewCase != 1) { height -= 40; }
+            if (config.Value.Show.IconSearch != 1) { height -= 40; }
             return height;
         }
     }

@@ -70,7 +70,7 @@ namespace DuoStationSupport.Controllers
 			}
 			else
 			{
-				langId = config.Value.DefaultLanguageID;
+				langId = config.Value.System.DefaultLanguageID;
 			}
 
 			//If we are coming from another controller, set the language to match the other controllers language.
@@ -85,7 +85,7 @@ namespace DuoStationSupport.Controllers
 			//to pass some data from the controller to the view.
 			UsersViewModel usersViewModel = new UsersViewModel
 			{
-				Translations = objLanguage.GetTranslations(langId, config.Value.DefaultLanguageID),
+				Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID),
 				ReturnUrl = "user/userindex",
 				Config = config.Value,
 			};
@@ -117,31 +117,31 @@ namespace DuoStationSupport.Controllers
 
 			//Set the height of drawer containing the icon display.
 			usersViewModel.DrawerHeight = 400;
-			if (config.Value.ShowIconCases != 1)
+			if (config.Value.Show.IconCases != 1)
 			{
 				usersViewModel.DrawerHeight = usersViewModel.DrawerHeight - 40;
 			}
-			if (config.Value.ShowIconDevices != 1)
+			if (config.Value.Show.IconDevices != 1)
 			{
 				usersViewModel.DrawerHeight = usersViewModel.DrawerHeight - 40;
 			}
-			if (config.Value.ShowIconFAQ != 1)
+			if (config.Value.Show.IconFAQ != 1)
 			{
 				usersViewModel.DrawerHeight = usersViewModel.DrawerHeight - 40;
 			}
-			if (config.Value.ShowIconInfo != 1)
+			if (config.Value.Show.IconInfo != 1)
 			{
 				usersViewModel.DrawerHeight = usersViewModel.DrawerHeight - 40;
 			}
-			if (config.Value.ShowIconKB != 1)
+			if (config.Value.Show.IconKB != 1)
 			{
 				usersViewModel.DrawerHeight = usersViewModel.DrawerHeight - 40;
 			}
-			if (config.Value.ShowIconNewCase != 1)
+			if (config.Value.Show.IconNewCase != 1)
 			{
 				usersViewModel.DrawerHeight = usersViewModel.DrawerHeight - 40;
 			}
-			if (config.Value.ShowIconSearch != 1)
+			if (config.Value.Show.IconSearch != 1)
 			{
 				usersViewModel.DrawerHeight = usersViewModel.DrawerHeight - 40;
 			}
@@ -216,7 +216,7 @@ namespace DuoStationSupport.Controllers
 			}
 			else
 			{
-				langId = config.Value.DefaultLanguageID;
+				langId = config.Value.System.DefaultLanguageID;
 			}
 
 			//If we are coming from another controller, set the language to match the other controllers language.
@@ -225,7 +225,7 @@ namespace DuoStationSupport.Controllers
 				langId = TempData["language"].ToString();
 			}
 
-			userDetailsViewModel.Translations = objLanguage.GetTranslations(langId, config.Value.DefaultLanguageID);
+			userDetailsViewModel.Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID);
 
 			//Set config settings
 			userDetailsViewModel.Config = config.Value;
@@ -286,7 +286,7 @@ namespace DuoStationSupport.Controllers
 			}
 			else
 			{
-				langId = config.Value.DefaultLanguageID;
+				langId = config.Value.System.DefaultLanguageID;
 			}
 
 			LoginViewModel viewModel = new LoginViewModel();
@@ -431,7 +431,7 @@ namespace DuoStationSupport.Controllers
 				};
 
 
-				if (config.Value.UseLoginCookies == 1)
+				if (config.Value.System.UseLoginCookies == 1)
 				{
 					properties.IsPersistent = true;
 				}
@@ -460,7 +460,7 @@ namespace DuoStationSupport.Controllers
 				{
 					string langId = "";
 
-					submission.Translations = objLanguage.GetTranslations(langId, config.Value.DefaultLanguageID);
+					submission.Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID);
 
 					if (submission.Translations.SetLangCookie == true)
 					{

@@ -33,7 +33,7 @@ namespace DuoStationSupport.Models.DataAccess
         public LanguageDataAccessLayer(IOptions<ApplicationSettings> _config)
         {
             config = _config;
-            DEFAULT_LANGID = config.Value.DefaultLanguageID;
+            DEFAULT_LANGID = config.Value.System.DefaultLanguageID;
         }
         /// <summary>
         /// Decides which language id wins and records the winner in LangId. The order is request

@@ -1,0 +1,10 @@
+namespace DuoStationRepo.Models;
+
+public class CategoriesLevel3
+{
+    public int Id { get; set; }
+    public byte? Category1 { get; set; }
+    public byte? Category2 { get; set; }
+    public byte? Code { get; set; }
+    public string? Name { get; set; }
+}

@@ -1,0 +1,39 @@
+using DuoStationRepo.Models.ViewModel;
+
+namespace DuoStationRepo.Models.DataAccess;
+
+public class SearchDataAccessLayer
+{
+    /// <summary>
+    /// The Type a case gets in the search results, after the info types 0 to 2.
+    /// </summary>
+    public const int SEARCH_TYPE_CASE = 3;
+
+    private readonly string connectionString;
+
+    public SearchDataAccessLayer(string connectionString)
+    {
+        this.connectionString = connectionString;
+    }
+
+    public IEnumerable<SearchViewModel> GetSearchesCases(string text)
+    {
+        using DuoSTATIONContext db = new DuoSTATIONContext(connectionString);
+        return db.Cases.Where(C => C.CaseName.Contains(text) || C.CaseDescription.Contains(text))
+            .OrderByDescending(C => C.CaseCreatedDate)
+            .Select(C => new SearchViewModel { Id = C.CaseId, Type = SEARCH_TYPE_CASE, Title = C.CaseName, Text = C.CaseDescription, Date = C.CaseCreatedDate })
+            .ToList();
+    }
+
+    /// <summary>
+    /// Info, FAQ and KB articles; Type is the article's InfoType.
+    /// </summary>
+    public IEnumerable<SearchViewModel> GetSearchesInfo(string text)
+    {
+        using DuoSTATIONContext db = new DuoSTATIONContext(connectionString);
+        return db.Infos.Where(I => I.InfoTitle.Contains(text) || I.InfoText.Contains(text))
+            .OrderByDescending(I => I.InfoTime)
+            .Select(I => new SearchViewModel { Id = I.InfoId, Type = I.InfoType ?? 0, Title = I.InfoTitle, Text = I.InfoText, Date = I.InfoTime })
+            .ToList();
+    }
+}
