@@ -574,7 +574,6 @@ namespace DuoStationSupport.Controllers
                 //Change Log
                 dsChangeLogCase logger = new dsChangeLogCase();
                 logger.ConnectionString = dbConnection.Value.DuoSTATION;
-                logger.CaseID = myCase.CaseId;
                 if (user != null) //Maybe we could have a feature that adds all the information if there is a logged in user
                 {
                     myCase.CaseCustomerId = user.UserCustomerId;
@@ -681,10 +680,6 @@ namespace DuoStationSupport.Controllers
                     }
                 }
                 bool shouldLog = ShouldLog(myCase.CaseType, myCase.CaseStatus);
-                if (shouldLog)
-                {
-                    logger.Log();
-                }
 
                 if (config.Value.NewCase.UseCaseType == 2)
                 {
@@ -756,6 +751,11 @@ namespace DuoStationSupport.Controllers
                     if (createCase)
                     {
                         var resultCaseId = objCase.AddCase(myCase);
+                        logger.CaseID = resultCaseId;
+                        if (shouldLog)
+                        {
+                            logger.Log();
+                        }
                         string group = null;
                         if(myCase.CaseGroupId != null)
                         {
@@ -1164,6 +1164,7 @@ namespace DuoStationSupport.Controllers
                             {
                                 CaseEvent caseEvent = new CaseEvent
                                 {
+                                    CaseId = theCase.CaseId,
                                     CaseEventType = (short)1002,
                                     CaseEventCreatedDate = DateTime.Now.ToUniversalTime(),
                                     CaseEventCreatedUser = User.Identity.Name,
@@ -1805,7 +1806,6 @@ namespace DuoStationSupport.Controllers
                 }
                 dsChangeLogCase logger = new dsChangeLogCase();
                 logger.ConnectionString = dbConnection.Value.DuoSTATION;
-                logger.CaseID = myCase.CaseId;
                 if (user != null) //Maybe we could have a feature that adds all the information if there is a logged in user
                 {
                     myCase.CaseCustomerId = user.UserCustomerId;
@@ -1817,13 +1817,14 @@ namespace DuoStationSupport.Controllers
                 }
 
                 bool shouldLog = ShouldLog(myCase.CaseType, myCase.CaseStatus);
-                if (shouldLog)
-                {
-                    logger.Log();
-                }
                 if (myCase != null)
                 {
                     var resultCaseId = objCase.AddCase(myCase);
+                    logger.CaseID = resultCaseId;
+                    if (shouldLog)
+                    {
+                        logger.Log();
+                    }
                     string group = null;
                     if (myCase.CaseGroupId != null)
                     {
