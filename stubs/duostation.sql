@@ -294,8 +294,9 @@ INSERT INTO "Infos" ("InfoId", "InfoUniqueId", "InfoType", "InfoTitle", "InfoTex
 (3, 'AAAAAAAA-0000-0000-0000-000000000003', 0, 'Serverbyte', 'Byte av filserver vecka 50.', NULL, '2026-09-01 08:00:00', NULL, 'sv', NULL, NULL, NULL, 1, NULL, NULL),
 (4, 'AAAAAAAA-0000-0000-0000-000000000004', 0, 'Gammal information', 'Gäller inte längre.', NULL, '2024-01-01 08:00:00', '2025-01-01 00:00:00', 'sv', NULL, NULL, NULL, 2, NULL, NULL),
 (5, 'AAAAAAAA-0000-0000-0000-000000000005', 0, 'Dold information', 'Visas inte.', NULL, '2026-01-01 08:00:00', NULL, 'sv', NULL, NULL, NULL, 0, NULL, NULL),
-(6, 'AAAAAAAA-0000-0000-0000-000000000006', 1, 'Hur byter jag lösenord?', 'Jag har glömt mitt lösenord.', 'Tryck Ctrl+Alt+Del och välj Byt lösenord.', '2026-06-01 08:00:00', NULL, 'sv', 2, NULL, NULL, 2, 4, 10),
+(6, 'AAAAAAAA-0000-0000-0000-000000000006', 1, 'Hur byter jag lösenord?', 'Jag har glömt mitt lösenord.', 'Tryck Ctrl+Alt+Del och välj Byt lösenord.', '2026-03-01 08:00:00', NULL, 'sv', 2, NULL, NULL, 2, 4, 10),
 (7, 'AAAAAAAA-0000-0000-0000-000000000007', 1, 'Byta toner', 'Skrivaren säger att tonern är slut.', 'Öppna luckan och byt kassett.', '2026-05-01 08:00:00', NULL, 'sv', 1, 1, 1, 2, 3.5, 4),
 (8, 'AAAAAAAA-0000-0000-0000-000000000008', 1, 'Anslut till VPN', 'Hur når jag jobbet hemifrån?', 'Starta VPN-klienten och logga in.', '2026-04-01 08:00:00', NULL, 'sv', 2, NULL, NULL, 3, NULL, NULL),
 (9, 'AAAAAAAA-0000-0000-0000-000000000009', 2, 'Felkod 49 på skrivaren', 'När skrivaren visar felkod 49 hänger sig firmware.', 'Stäng av skrivaren i 30 sekunder.', '2026-03-01 08:00:00', NULL, 'sv', 1, 1, NULL, 2, NULL, NULL),
-(10, 'AAAAAAAA-0000-0000-0000-000000000010', 2, 'Återställa switch', 'Fabriksåterställning av switchar.', 'Håll in Mode-knappen i 15 sekunder.', '2026-02-01 08:00:00', NULL, 'sv', NULL, NULL, NULL, 1, NULL, NULL);
+(10, 'AAAAAAAA-0000-0000-0000-000000000010', 2, 'Återställa switch', 'Fabriksåterställning av switchar.', 'Håll in Mode-knappen i 15 sekunder.', '2026-02-01 08:00:00', NULL, 'sv', NULL, NULL, NULL, 1, NULL, NULL),
+(11, 'AAAAAAAA-0000-0000-0000-000000000011', 0, 'Kommande flytt', 'Publiceras senare.', NULL, '2099-01-01 08:00:00', NULL, 'sv', NULL, NULL, NULL, 2, NULL, NULL);

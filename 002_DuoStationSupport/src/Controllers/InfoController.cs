@@ -105,7 +105,7 @@ namespace DuoStationSupport.Controllers
             return model;
         }
         [Route("/info")]
-        [Route("/info/{routeValue}")]
+        [Route("/info/{routeValue:int}")]
         public IActionResult InfoIndex(string routeValue = "")
         {
             string language;
