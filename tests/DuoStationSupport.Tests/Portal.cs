@@ -47,7 +47,7 @@ public class Portal : WebApplicationFactory<Program>
 
     protected override void ConfigureWebHost(IWebHostBuilder builder)
     {
-        builder.ConfigureAppConfiguration((context, config) => config.AddInMemoryCollection(new Dictionary<string, string?>
+        builder.ConfigureAppConfiguration((context, config) => config.AddInMemoryCollection(new Dictionary<string, string>
         {
             ["ConnectionStrings:DuoSTATION"] = ConnectionString,
             ["ApplicationSettings:System:SystemPath"] = Path.Combine(TestDatabase.Root, "002_DuoStationSupport"),
