@@ -12,18 +12,13 @@ public class CaseListTests : IClassFixture<Portal>
         this.portal = portal;
     }
 
-    private static async Task<JsonElement> Json(HttpClient client, string url)
-    {
-        return JsonDocument.Parse(await client.GetStringAsync(url)).RootElement;
-    }
-
     [Fact]
     public async Task CasesListPagesAndSortsTheCasesThroughGetCases()
     {
         HttpClient client = await portal.SignIn("hanna");
         Assert.Contains("<tbody id=\"cases\">", await Portal.Page(client, "/cases"));
 
-        JsonElement page = await Json(client, "/Case/GetCases?skip=2&take=2&sort[0].selector=Name&sort[0].desc=true");
+        JsonElement page = await Portal.Json(client, "/Case/GetCases?skip=2&take=2&sort[0].selector=Name&sort[0].desc=true");
 
         Assert.Equal(4, page.GetProperty("Count").GetInt32());
         Assert.Equal(new[] { 3, 2 }, page.GetProperty("Cases").EnumerateArray().Select(C => C.GetProperty("CaseId").GetInt32()));
@@ -47,7 +42,7 @@ public class CaseListTests : IClassFixture<Portal>
         await client.PostAsync("/Case/SetCookie?cookie=CaseFilterValue&value=" + who + "&session=false", null);
         await client.PostAsync("/Case/SetCookie?cookie=CaseStatusFilterValue&value=" + status + "&session=false", null);
 
-        JsonElement cases = await Json(client, "/Case/GetCaseList?user=hanna&organisation=IT-avdelningen");
+        JsonElement cases = await Portal.Json(client, "/Case/GetCaseList?user=hanna&organisation=IT-avdelningen");
 
         Assert.Equal(caseIds, cases.EnumerateArray().Select(C => C.GetProperty("CaseId").GetInt32()));
     }
@@ -75,7 +70,7 @@ public class CaseListTests : IClassFixture<Portal>
         HttpClient client = await portal.SignIn("hanna");
 
         string page = await Portal.Page(client, "/case/caseDetails/1");
-        JsonElement events = await Json(client, "/Case/getCaseEventList?caseId=1");
+        JsonElement events = await Portal.Json(client, "/Case/getCaseEventList?caseId=1");
 
         Assert.Contains("DS#000001", page);
         Assert.Contains("value=\"Skrivaren skriver inte ut\"", page);
@@ -90,9 +85,9 @@ public class CaseListTests : IClassFixture<Portal>
         HttpClient client = await portal.SignIn("hanna");
 
         await client.PostAsync("/Case/SetCookie?cookie=SelectedType&value=1&session=false", null);
-        JsonElement support = await Json(client, "/Case/GetStatuses");
+        JsonElement support = await Portal.Json(client, "/Case/GetStatuses");
         await client.PostAsync("/Case/SetCookie?cookie=SelectedType&value=2&session=false", null);
-        JsonElement purchase = await Json(client, "/Case/GetStatuses");
+        JsonElement purchase = await Portal.Json(client, "/Case/GetStatuses");
 
         Assert.Equal(Enumerable.Range(0, 11), support.GetProperty("data").EnumerateArray().Select(S => S.GetProperty("Id").GetInt32()));
         Assert.Equal(13, purchase.GetProperty("data").GetArrayLength());

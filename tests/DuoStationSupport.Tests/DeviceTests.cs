@@ -13,11 +13,6 @@ public class DeviceTests : IClassFixture<Portal>
         this.portal = portal;
     }
 
-    private static async Task<JsonElement> Json(HttpClient client, string url)
-    {
-        return JsonDocument.Parse(await client.GetStringAsync(url)).RootElement;
-    }
-
     [Fact]
     public async Task DevicesListGivesEachDeviceWithDebitOrganisationAndUser()
     {
@@ -28,7 +23,7 @@ public class DeviceTests : IClassFixture<Portal>
         await client.PostAsync("/Device/SetCookie?cookie=GridState&value={\"sort\":\"Type\",\"desc\":true}", null);
 
         string page = await Portal.Page(client, "/devices");
-        JsonElement pc = (await Json(client, "/Device/GetDevices?user=ulf&organisation=Skolan")).EnumerateArray().Single(D => D.GetProperty("Name").GetString() == "PC-001");
+        JsonElement pc = (await Portal.Json(client, "/Device/GetDevices?user=ulf&organisation=Skolan")).EnumerateArray().Single(D => D.GetProperty("Name").GetString() == "PC-001");
 
         Assert.Contains("preset = 2", page);
         Assert.Contains("pageSize = 20", page);
@@ -54,7 +49,7 @@ public class DeviceTests : IClassFixture<Portal>
         await client.PostAsync("/Device/SetCookie?cookie=DeviceFilter&value=" + owner, null);
         await client.PostAsync("/Device/SetCookie?cookie=TypeFilter&value=" + type, null);
 
-        JsonElement devices = await Json(client, "/Device/GetDevices?user=ulf&organisation=IT-avdelningen");
+        JsonElement devices = await Portal.Json(client, "/Device/GetDevices?user=ulf&organisation=IT-avdelningen");
 
         Assert.Equal(names, string.Join(" ", devices.EnumerateArray().Select(D => D.GetProperty("Name").GetString()).Order()));
     }
@@ -65,7 +60,7 @@ public class DeviceTests : IClassFixture<Portal>
         HttpClient client = await portal.SignIn("ulf");
 
         string page = await Portal.Page(client, "/device/devicedetails/" + PC001);
-        JsonElement software = await Json(client, "/Device/GetSoftwares?inventoryId=" + PC001);
+        JsonElement software = await Portal.Json(client, "/Device/GetSoftwares?inventoryId=" + PC001);
 
         foreach (string text in new[] { "ThinkPad T14", "Windows 11 Pro", "23H2", "Intel Core i5-1235U", "16 GB", "Leasing dator", "Skolan", "2028-08-01" })
         {
@@ -79,8 +74,8 @@ public class DeviceTests : IClassFixture<Portal>
     {
         HttpClient client = await portal.SignIn("ulf");
 
-        JsonElement mine = await Json(client, "/Device/GetUserDevices?name=ulf&groupName=DUO");
-        JsonElement all = await Json(client, "/Device/GetUserDevices?name=nobody&groupName=&skip=1&take=2");
+        JsonElement mine = await Portal.Json(client, "/Device/GetUserDevices?name=ulf&groupName=DUO");
+        JsonElement all = await Portal.Json(client, "/Device/GetUserDevices?name=nobody&groupName=&skip=1&take=2");
 
         Assert.Equal(new[] { "PC-001", "TEL-001" }, mine.GetProperty("data").EnumerateArray().Select(D => D.GetProperty("InventoryName").GetString()));
         Assert.Equal(5, all.GetProperty("totalCount").GetInt32());

@@ -14,7 +14,7 @@ public class InfoTests : IClassFixture<Portal>
 
     private static async Task<IEnumerable<int>> Ids(HttpClient client, string url, string idName = "InfoId")
     {
-        JsonElement json = JsonDocument.Parse(await client.GetStringAsync(url)).RootElement;
+        JsonElement json = await Portal.Json(client, url);
         return (json.ValueKind == JsonValueKind.Array ? json : json.GetProperty("data")).EnumerateArray().Select(A => A.GetProperty(idName).GetInt32()).ToList();
     }
 

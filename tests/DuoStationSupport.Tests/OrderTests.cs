@@ -69,7 +69,7 @@ public class OrderTests : IClassFixture<Portal>
         await Portal.Page(client, "/case/caseDetails/2");
 
         HttpResponseMessage added = await client.PostAsync("/Case/SubmitItemList", Portal.Form(Item("", 0, "66666666-0000-0000-0000-000000000001", "A-100", "Bärbar dator").Concat(Item("", 1, "66666666-0000-0000-0000-000000000002", "A-200", "Skärm 24 tum")).ToArray()));
-        JsonElement items = JsonDocument.Parse(await client.GetStringAsync("/Case/GetCaseItems?caseId=2")).RootElement;
+        JsonElement items = await Portal.Json(client, "/Case/GetCaseItems?caseId=2");
         JsonElement laptop = items.EnumerateArray().Single(I => I.GetProperty("CaseItemNumber").GetString() == "A-100");
         HttpResponseMessage updated = await client.PostAsync("/Case/UpdateCaseItems", Portal.Form(("submission[0].CaseItemId", laptop.GetProperty("CaseItemId").ToString()), ("submission[0].CaseId", "2"), ("submission[0].CaseItemNumber", "A-100"), ("submission[0].CaseItemName", "Bärbar dator"), ("submission[0].CaseItemCount", "3")));
 

@@ -1,6 +1,7 @@
 using DuoStationSupport;
 using Microsoft.AspNetCore.Hosting;
 using System.Net;
+using System.Text.Json;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.AspNetCore.Mvc.Testing.Handlers;
 using Microsoft.Data.Sqlite;
@@ -84,6 +85,11 @@ public class Portal : WebApplicationFactory<Program>
         HttpResponseMessage response = await client.GetAsync(url);
         response.EnsureSuccessStatusCode();
         return WebUtility.HtmlDecode(await response.Content.ReadAsStringAsync());
+    }
+
+    public static async Task<JsonElement> Json(HttpClient client, string url)
+    {
+        return JsonDocument.Parse(await client.GetStringAsync(url)).RootElement;
     }
 
     public static FormUrlEncodedContent Form(params (string Key, string Value)[] fields)

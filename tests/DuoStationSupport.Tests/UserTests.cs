@@ -76,11 +76,11 @@ public class UserTests : IClassFixture<Portal>
         HttpClient client = await portal.SignIn("admin");
         Assert.Contains("<tbody id=\"users\">", await Portal.Page(client, "/users"));
 
-        JsonElement page = JsonDocument.Parse(await client.GetStringAsync("/User/GetUsers?skip=2&take=2&sort[0].selector=FullName&sort[0].desc=true")).RootElement;
+        JsonElement page = await Portal.Json(client, "/User/GetUsers?skip=2&take=2&sort[0].selector=FullName&sort[0].desc=true");
         await client.PostAsync("/User/SetCookie?cookie=UserFilter&value=alt1", null);
-        JsonElement mine = JsonDocument.Parse(await client.GetStringAsync("/User/GetUserList?organisation=Skolan")).RootElement;
+        JsonElement mine = await Portal.Json(client, "/User/GetUserList?organisation=Skolan");
         await client.PostAsync("/User/SetCookie?cookie=UserFilter&value=alt2", null);
-        JsonElement all = JsonDocument.Parse(await client.GetStringAsync("/User/GetUserList?organisation=Skolan")).RootElement;
+        JsonElement all = await Portal.Json(client, "/User/GetUserList?organisation=Skolan");
 
         Assert.Equal(6, page.GetProperty("totalCount").GetInt32());
         Assert.Equal(new[] { "Hanna Handläggare", "David Beslut" }, page.GetProperty("data").EnumerateArray().Select(U => U.GetProperty("FullName").GetString()));
