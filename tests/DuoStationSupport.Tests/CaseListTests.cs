@@ -80,6 +80,25 @@ public class CaseListTests : IClassFixture<Portal>
     }
 
     [Fact]
+    public async Task PlainUserGetsNoListAndOnlyTheCasesTheyReported()
+    {
+        HttpClient client = await portal.SignIn("ulf");
+
+        string list = await Portal.Page(client, "/cases");
+
+        Assert.Contains("No cases", list);
+        Assert.DoesNotContain("<tbody id=\"cases\">", list);
+        foreach (string url in new[] { "/case/caseDetails/3", "/caseEvents/3", "/caseEventDetails/3" })
+        {
+            string refused = await Portal.Page(client, url);
+            Assert.Contains("You don't have access to this page", refused);
+            Assert.DoesNotContain("Nätverket är nere", refused);
+            Assert.DoesNotContain("Switch omstartad.", refused);
+        }
+        Assert.Contains("value=\"Skrivaren skriver inte ut\"", await Portal.Page(client, "/case/caseDetails/1"));
+    }
+
+    [Fact]
     public async Task StatusListShowsOnlyTheStatusesOfTheSelectedType()
     {
         HttpClient client = await portal.SignIn("hanna");
