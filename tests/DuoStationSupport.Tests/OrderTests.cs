@@ -63,6 +63,22 @@ public class OrderTests : IClassFixture<Portal>
     }
 
     [Fact]
+    public async Task OrderWithoutItemsGoesOnToTheReturnUrlWithItsEventAndContact()
+    {
+        HttpClient client = await portal.SignIn("ulf");
+
+        HttpResponseMessage ordered = await client.PostAsync("/Case/CreateOrder", Portal.Form(("Reference", "NO-ITEMS"), ("ReturnUrl", "home/index")));
+
+        Assert.Equal(HttpStatusCode.OK, ordered.StatusCode);
+        Assert.Equal("/", ordered.RequestMessage!.RequestUri!.AbsolutePath);
+        using DuoSTATIONContext db = new DuoSTATIONContext(portal.ConnectionString);
+        int caseId = db.Cases.Single(C => C.CaseExternalNumber == "NO-ITEMS").CaseId;
+        Assert.Equal("Web order created", db.CaseEvents.Single(E => E.CaseId == caseId).CaseEventText);
+        Assert.Single(db.CaseContacts.Where(C => C.CaseId == caseId));
+        Assert.Empty(db.CaseItems.Where(I => I.CaseId == caseId));
+    }
+
+    [Fact]
     public async Task CaseItemsAddOnlyNewNumbersChangeCountsAndRemoveTheLeftOut()
     {
         HttpClient client = await portal.SignIn("david");

@@ -1830,7 +1830,7 @@ namespace DuoStationSupport.Controllers
                     {
                         group = objCase.GetCaseGroupName(myCase.CaseGroupId.Value);
                     }
-                    if(submission.Items.Count() > 0)
+                    if(submission.Items != null && submission.Items.Count() > 0)
                     {
                         foreach (CaseItem item in submission.Items)
                         {
