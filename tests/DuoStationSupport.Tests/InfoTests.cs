@@ -85,11 +85,11 @@ public class InfoTests : IClassFixture<Portal>
     }
 
     [Fact]
-    public async Task SearchFindsCasesAndArticlesAndFiltersByType()
+    public async Task SearchFindsCasesAndArticlesInAnyLetterCaseAndFiltersByType()
     {
         HttpClient client = await portal.SignIn("hanna");
         IEnumerable<int> none = await Ids(client, "/Search/GetSearchResult", "Id");
-        await client.PostAsync("/Search/SetCookie?cookie=SearchValue&value=skrivaren", null);
+        await client.PostAsync("/Search/SetCookie?cookie=SearchValue&value=SKRIVAREN", null);
         IEnumerable<int> all = await Ids(client, "/Search/GetSearchResult", "Id");
         await client.PostAsync("/Search/SetCookie?cookie=SearchTypeFilter&value=2", null);
         IEnumerable<int> kb = await Ids(client, "/Search/GetSearchResult", "Id");
@@ -97,11 +97,11 @@ public class InfoTests : IClassFixture<Portal>
         IEnumerable<int> cases = await Ids(client, "/Search/GetSearchResult", "Id");
 
         Assert.Empty(none);
-        Assert.Equal(new[] { 1, 9 }, all);
+        Assert.Equal(new[] { 1, 7, 9 }, all);
         Assert.Equal(new[] { 9 }, kb);
         Assert.Equal(new[] { 1 }, cases);
         string page = await Portal.Page(client, "/search");
-        Assert.Contains("value=\"skrivaren\"", page);
+        Assert.Contains("value=\"SKRIVAREN\"", page);
         Assert.Contains("type').value = 3", page);
     }
 }

@@ -1,4 +1,5 @@
 using DuoStationRepo.Models.ViewModel;
+using Microsoft.EntityFrameworkCore;
 
 namespace DuoStationRepo.Models.DataAccess;
 
@@ -19,7 +20,7 @@ public class SearchDataAccessLayer
     public IEnumerable<SearchViewModel> GetSearchesCases(string text)
     {
         using DuoSTATIONContext db = new DuoSTATIONContext(connectionString);
-        return db.Cases.Where(C => C.CaseName.Contains(text) || C.CaseDescription.Contains(text))
+        return db.Cases.Where(C => EF.Functions.Like(C.CaseName, "%" + text + "%") || EF.Functions.Like(C.CaseDescription, "%" + text + "%"))
             .OrderByDescending(C => C.CaseCreatedDate)
             .Select(C => new SearchViewModel { Id = C.CaseId, Type = SEARCH_TYPE_CASE, Title = C.CaseName, Text = C.CaseDescription, Date = C.CaseCreatedDate })
             .ToList();
@@ -31,7 +32,7 @@ public class SearchDataAccessLayer
     public IEnumerable<SearchViewModel> GetSearchesInfo(string text)
     {
         using DuoSTATIONContext db = new DuoSTATIONContext(connectionString);
-        return db.Infos.Where(I => I.InfoTitle.Contains(text) || I.InfoText.Contains(text))
+        return db.Infos.Where(I => EF.Functions.Like(I.InfoTitle, "%" + text + "%") || EF.Functions.Like(I.InfoText, "%" + text + "%"))
             .OrderByDescending(I => I.InfoTime)
             .Select(I => new SearchViewModel { Id = I.InfoId, Type = I.InfoType ?? 0, Title = I.InfoTitle, Text = I.InfoText, Date = I.InfoTime })
             .ToList();
