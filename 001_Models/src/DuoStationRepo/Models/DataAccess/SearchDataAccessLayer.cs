@@ -20,7 +20,8 @@ public class SearchDataAccessLayer
     public IEnumerable<SearchViewModel> GetSearchesCases(string text)
     {
         using DuoSTATIONContext db = new DuoSTATIONContext(connectionString);
-        return db.Cases.Where(C => EF.Functions.Like(C.CaseName, "%" + text + "%") || EF.Functions.Like(C.CaseDescription, "%" + text + "%"))
+        string pattern = "%" + text + "%";
+        return db.Cases.Where(C => EF.Functions.Like(C.CaseName, pattern) || EF.Functions.Like(C.CaseDescription, pattern))
             .OrderByDescending(C => C.CaseCreatedDate)
             .Select(C => new SearchViewModel { Id = C.CaseId, Type = SEARCH_TYPE_CASE, Title = C.CaseName, Text = C.CaseDescription, Date = C.CaseCreatedDate })
             .ToList();
@@ -32,7 +33,8 @@ public class SearchDataAccessLayer
     public IEnumerable<SearchViewModel> GetSearchesInfo(string text)
     {
         using DuoSTATIONContext db = new DuoSTATIONContext(connectionString);
-        return db.Infos.Where(I => EF.Functions.Like(I.InfoTitle, "%" + text + "%") || EF.Functions.Like(I.InfoText, "%" + text + "%"))
+        string pattern = "%" + text + "%";
+        return db.Infos.Where(I => EF.Functions.Like(I.InfoTitle, pattern) || EF.Functions.Like(I.InfoText, pattern))
             .OrderByDescending(I => I.InfoTime)
             .Select(I => new SearchViewModel { Id = I.InfoId, Type = I.InfoType ?? 0, Title = I.InfoTitle, Text = I.InfoText, Date = I.InfoTime })
             .ToList();
