@@ -80,7 +80,7 @@ public class CaseListTests : IClassFixture<Portal>
     }
 
     [Fact]
-    public async Task PlainUserGetsNoListAndOnlyTheCasesTheyReported()
+    public async Task PlainUserGetsNoListButTheLinksAndOnlyTheCasesTheyReported()
     {
         HttpClient client = await portal.SignIn("ulf");
 
@@ -88,6 +88,10 @@ public class CaseListTests : IClassFixture<Portal>
 
         Assert.Contains("No cases", list);
         Assert.DoesNotContain("<tbody id=\"cases\">", list);
+        string oldAddress = await Portal.Page(client, "/Case.aspx?id=1");
+        Assert.Contains("href=\"/case/caseDetails/1\"", oldAddress);
+        Assert.Contains("No cases", oldAddress);
+        Assert.DoesNotContain("<tbody id=\"cases\">", oldAddress);
         foreach (string url in new[] { "/case/caseDetails/3", "/caseEvents/3", "/caseEventDetails/3" })
         {
             string refused = await Portal.Page(client, url);
