@@ -261,6 +261,7 @@ public class dsCasesSettingsManager
         }
         statusSettings.Order = string.IsNullOrEmpty(order) ? 0 : Convert.ToInt32(order);
 
+        statusSettings.StatusSettings.Clear();
         foreach (XmlNode item in vnode.ChildNodes)
         {
             // Each child whose name starts with CaseStatus adds one status in document order.
@@ -285,6 +286,7 @@ public class dsCasesSettingsManager
     private void LoadIncomingCasesSettings(dsIncomingCasesSettings casesSettings, XmlNode node, string subNodeName)
     {
         XmlNode vnode = node[subNodeName];
+        casesSettings.Clear();
         foreach (XmlNode item in vnode.ChildNodes)
         {
             dsCaseSettings caseSettings = casesSettings.Add();
