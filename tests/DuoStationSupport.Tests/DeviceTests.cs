@@ -1,4 +1,5 @@
 using System.Text.Json;
+using DuoStationRepo.Models;
 using Xunit;
 
 namespace DuoStationSupport.Tests;
@@ -30,6 +31,7 @@ public class DeviceTests : IClassFixture<Portal>
         Assert.Contains("search = \"PC\"", page);
         Assert.Contains("\\u0022sort\\u0022:\\u0022Type\\u0022", page);
         Assert.Equal(("Leasing dator", 350.0, "Skolan", "Skola", "08-100 05"), (pc.GetProperty("DebitName").GetString(), pc.GetProperty("DebitAmount").GetDouble(), pc.GetProperty("Organization").GetString(), pc.GetProperty("UserDepartment").GetString(), pc.GetProperty("UserTelephone").GetString()));
+        Assert.Equal(0, (await Portal.Json(portal.Visitor(), "/Device/GetDevices?user=ulf&organisation=Skolan")).GetArrayLength());
     }
 
     [Theory]
@@ -81,5 +83,21 @@ public class DeviceTests : IClassFixture<Portal>
         Assert.Equal(5, all.GetProperty("totalCount").GetInt32());
         Assert.Equal(new[] { "PC-002", "PRN-001" }, all.GetProperty("data").EnumerateArray().Select(D => D.GetProperty("InventoryName").GetString()));
         Assert.Equal("PC-001", await client.GetStringAsync("/Device/GetUserDeviceName?name=ulf&groupName=DUO"));
+        Assert.Equal("", await client.GetStringAsync("/Device/GetUserDeviceName?name=admin&groupName="));
+    }
+
+    [Fact]
+    public async Task UserDevicesIgnoreTheLetterCaseOfTheUserName()
+    {
+        using Portal own = new Portal();
+        using (DuoSTATIONContext db = new DuoSTATIONContext(own.ConnectionString))
+        {
+            db.Inventories.Add(new Inventory { InventoryId = Guid.NewGuid(), InventoryName = "PC-006", InventoryType = 101, InventoryUserName = "Ulf" });
+            db.SaveChanges();
+        }
+
+        JsonElement mine = await Portal.Json(await own.SignIn("ulf"), "/Device/GetUserDevices?name=ulf&groupName=DUO");
+
+        Assert.Equal(new[] { "PC-001", "PC-006", "TEL-001" }, mine.GetProperty("data").EnumerateArray().Select(D => D.GetProperty("InventoryName").GetString()));
     }
 }

@@ -86,7 +86,11 @@ namespace DuoStationSupport.Controllers
             model.IsInternetExplorer = IsInternetExplorer();
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                model.MyOrganisation = objCustomer.GetCustomerData(objUser.GetUserDataByName(HttpContext.User.Identity.Name, "").UserCustomerId.Value).CustomerName;
+                User user = objUser.GetUserDataByName(HttpContext.User.Identity.Name, "");
+                if (user != null && user.UserCustomerId.HasValue)
+                {
+                    model.MyOrganisation = objCustomer.GetCustomerData(user.UserCustomerId.Value).CustomerName;
+                }
             }
             HttpContext.Response.Cookies.Append("returnUrl", model.ReturnUrl);
             if (model.Translations.SetLangCookie)
@@ -183,6 +187,10 @@ namespace DuoStationSupport.Controllers
 
         public IEnumerable<DeviceViewModel> GetDevices(string user, string organisation)
         {
+            if (!HttpContext.User.Identity.IsAuthenticated)
+            {
+                return new List<DeviceViewModel>();
+            }
             var theInventory = objInventory.GetAllInventory().ToList();
             var myOrganisation = objCustomer.GetCustomerDataByName(organisation);
             if (HttpContext.Request.Cookies["DeviceFilterValue"]  == "alt1")
@@ -191,11 +199,11 @@ namespace DuoStationSupport.Controllers
             }
             if (HttpContext.Request.Cookies["DeviceFilterValue"] == "alt2")
             {
-                theInventory = theInventory.Where(D => D.InventoryCustomerId == myOrganisation.CustomerId).ToList();
+                theInventory = theInventory.Where(D => D.InventoryCustomerId == myOrganisation?.CustomerId).ToList();
             }
             if (HttpContext.Request.Cookies["DeviceFilterValue"] == "alt3")
             {
-                theInventory = theInventory.Where(D => D.InventoryCustomerId == myOrganisation.CustomerId || D.InventoryCustomerId == myOrganisation.CustomerParentId).ToList();
+                theInventory = theInventory.Where(D => D.InventoryCustomerId == myOrganisation?.CustomerId || D.InventoryCustomerId == myOrganisation?.CustomerParentId).ToList();
             }
             if (HttpContext.Request.Cookies["DeviceTypeFilterValue"] == "1")
             {
@@ -414,8 +422,8 @@ namespace DuoStationSupport.Controllers
         public string GetUserDeviceName(string name, string groupName)
         {
             var theUser = objUser.GetUserDataByName(name, groupName);
-            var theDevice = objInventory.GetAllInventory().Where(I => I.InventoryUserName == name).First();
-            return theDevice.InventoryName;
+            var theDevice = objInventory.GetAllInventory().Where(I => I.InventoryUserName == name).FirstOrDefault();
+            return theDevice?.InventoryName;
         }
 
         public object GetUserDevices(string name, string groupName, DataSourceLoadOptions loadOptions)
@@ -424,7 +432,7 @@ namespace DuoStationSupport.Controllers
             List<Inventory> theInventory = new List<Inventory>();
             if (theUser != null)
             {
-                theInventory = objInventory.GetAllInventory().Where(I =>I.InventoryUserName == theUser.UserLoginName.ToLower() || I.InventoryUserName == theUser.UserLoginName.ToUpper()).OrderBy(O => O.InventoryName).ToList();
+                theInventory = objInventory.GetAllInventory().Where(I => string.Equals(I.InventoryUserName, theUser.UserLoginName, StringComparison.OrdinalIgnoreCase)).OrderBy(O => O.InventoryName).ToList();
             }
             else
             {
