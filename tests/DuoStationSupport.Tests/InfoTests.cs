@@ -1,4 +1,6 @@
+using System.Net;
 using System.Text.Json;
+using DuoStationRepo.Models;
 using Xunit;
 
 namespace DuoStationSupport.Tests;
@@ -31,6 +33,19 @@ public class InfoTests : IClassFixture<Portal>
         HttpClient client = userName == "" ? portal.Visitor() : await portal.SignIn(userName);
 
         Assert.Equal(infoIds, await Ids(client, url));
+    }
+
+    [Fact]
+    public async Task ArticleListsTakeTheRoleFromTheSignInAndKeepArticlesWithoutATime()
+    {
+        using Portal own = new Portal();
+        using (DuoSTATIONContext db = new DuoSTATIONContext(own.ConnectionString))
+        {
+            db.Infos.Add(new Info { InfoId = 12, InfoType = 0, InfoTitle = "Utan tid", InfoVisibility = 2 });
+            db.SaveChanges();
+        }
+
+        Assert.Equal(new[] { 12, 3, 2, 1 }, await Ids(await own.SignInCookieOnly("hanna"), "/Info/GetInfo"));
     }
 
     [Theory]
@@ -71,7 +86,7 @@ public class InfoTests : IClassFixture<Portal>
 
         string info = await Portal.Page(client, "/info/infodetails/1");
         string faq = await Portal.Page(client, "/info/faqdetails/7");
-        string hidden = await Portal.Page(client, "/info/infodetails/3");
+        string hidden = await Portal.Page(await portal.SignIn("hanna"), "/info/infodetails/3");
 
         foreach (string text in new[] { "Driftstopp i helgen", "Servrarna uppdateras på lördag.", "2030-12-31", "4.5", "<td>All</td>" })
         {
@@ -80,6 +95,9 @@ public class InfoTests : IClassFixture<Portal>
         Assert.Contains("Öppna luckan och byt kassett.", faq);
         Assert.Contains("Hårdvara / Skrivare / Toner", faq);
         Assert.Contains("<td>Assigned to</td>", hidden);
+        Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("/info/infodetails/3")).StatusCode);
+        Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("/info/faqdetails/8")).StatusCode);
+        Assert.DoesNotContain("Serverbyte", await Portal.Page(client, "/info/3"));
         Assert.Contains("href=\"/info/faqdetails/7\">Byta toner</a>", await Portal.Page(client, "/faq/7"));
         Assert.Contains("href=\"/info/infodetails/9\">Felkod 49 på skrivaren</a>", await Portal.Page(client, "/kb/9"));
     }

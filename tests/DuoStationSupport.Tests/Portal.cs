@@ -78,6 +78,17 @@ public class Portal : WebApplicationFactory<Program>
     }
 
     /// <summary>
+    /// Signs in and keeps only the sign-in cookie, as a caller without the portal's other cookies.
+    /// </summary>
+    public async Task<HttpClient> SignInCookieOnly(string userName)
+    {
+        HttpClient client = CreateDefaultClient();
+        HttpResponseMessage response = await client.PostAsync("/User/Login", Form(("UserName", userName), ("Password", "secret")));
+        client.DefaultRequestHeaders.Add("Cookie", response.Headers.GetValues("Set-Cookie").First(C => C.StartsWith("LoginCookie=")).Split(';')[0]);
+        return client;
+    }
+
+    /// <summary>
     /// The page as a reader sees its text, with Razor's character references decoded.
     /// </summary>
     public static async Task<string> Page(HttpClient client, string url)

@@ -67,7 +67,11 @@ namespace DuoStationSupport.Controllers
             if (HttpContext.User.Identity.IsAuthenticated)
             {
                 string userName = HttpContext.User.Identity.Name;
-                model.MyOrganisation = objCustomer.GetCustomerData(objUser.GetUserDataByName(userName, "").UserCustomerId.Value).CustomerName;
+                User user = objUser.GetUserDataByName(userName, "");
+                if (user != null && user.UserCustomerId.HasValue)
+                {
+                    model.MyOrganisation = objCustomer.GetCustomerData(user.UserCustomerId.Value).CustomerName;
+                }
                 model.CasesList = objCase.GetAllCases("").Where(C => C.ReportedBy == userName || C.AssignedTo == userName || C.CreatedUser == userName)
                     .OrderByDescending(C => C.CreatedDate).Take(5).Select(C => objCase.GetCaseData(C.CaseId)).ToList();
             }
@@ -105,7 +109,7 @@ namespace DuoStationSupport.Controllers
             List<Info> infos = objInfo.GetAllInfo().Where(I => I.InfoType == (byte)type).ToList();
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                var userRole = HttpContext.Request.Cookies["UserRole"];
+                var userRole = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
                 if (userRole == "H" || userRole == "HD" || userRole == "A")
                 {
                     infos = infos.Where(D => D.InfoVisibility > (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ADMINS).ToList();

@@ -131,7 +131,11 @@ namespace DuoStationSupport.Controllers
             model.IsInternetExplorer = IsInternetExplorer();
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                model.MyOrganisation = objCustomer.GetCustomerData(objUser.GetUserDataByName(HttpContext.User.Identity.Name, "").UserCustomerId.Value).CustomerName;
+                User user = objUser.GetUserDataByName(HttpContext.User.Identity.Name, "");
+                if (user != null && user.UserCustomerId.HasValue)
+                {
+                    model.MyOrganisation = objCustomer.GetCustomerData(user.UserCustomerId.Value).CustomerName;
+                }
             }
             if (HttpContext.Request.Cookies["ShowNewOrder"] != null)
             {
@@ -163,7 +167,7 @@ namespace DuoStationSupport.Controllers
                 HttpContext.Response.Cookies.Append("language", language);
                 model.Translations.SetLangCookie = false;
             }
-            if (routeValue != "")
+            if (routeValue != "" && IsVisible(objInfo.GetInfoData(int.Parse(routeValue))))
             {
                 model.ShowInfoDetails = true;
                 model.InfoDetailsId = int.Parse(routeValue);
@@ -175,11 +179,15 @@ namespace DuoStationSupport.Controllers
         [Route("/info/infodetails/{infoId}")]
         public IActionResult InfoDetails(int infoId)
         {
+            if (!IsVisible(objInfo.GetInfoData(infoId)))
+            {
+                return NotFound();
+            }
             InfoViewModel model = GenerateInfoViewModel(infoId);
             return View(model);
         }
         [Route("/faq")]
-        [Route("/faq/{routeValue}")]
+        [Route("/faq/{routeValue:int}")]
         public IActionResult FAQIndex(string routeValue = "")
         {
             string language;
@@ -213,7 +221,11 @@ namespace DuoStationSupport.Controllers
             model.DrawerHeight = GetDrawerHeight();
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                model.MyOrganisation = objCustomer.GetCustomerData(objUser.GetUserDataByName(HttpContext.User.Identity.Name, "").UserCustomerId.Value).CustomerName;
+                User user = objUser.GetUserDataByName(HttpContext.User.Identity.Name, "");
+                if (user != null && user.UserCustomerId.HasValue)
+                {
+                    model.MyOrganisation = objCustomer.GetCustomerData(user.UserCustomerId.Value).CustomerName;
+                }
             }
             if (HttpContext.Session.GetString("FAQSearchValue") != null)
             {
@@ -238,7 +250,7 @@ namespace DuoStationSupport.Controllers
                 model.Translations.SetLangCookie = false;
             }
             model.Category = HttpContext.Session.GetString("FAQCategoryFilter");
-            if (routeValue != "")
+            if (routeValue != "" && IsVisible(objInfo.GetInfoData(int.Parse(routeValue))))
             {
                 model.ShowFAQDetails = true;
                 model.FAQDetailsId = int.Parse(routeValue);
@@ -250,11 +262,15 @@ namespace DuoStationSupport.Controllers
         [Route("/info/faqdetails/{faqId}")]
         public IActionResult FAQDetails(int faqId)
         {
+            if (!IsVisible(objInfo.GetInfoData(faqId)))
+            {
+                return NotFound();
+            }
             InfoViewModel model = GenerateInfoViewModel(faqId);
             return View(model);
         }
         [Route("/kb")]
-        [Route("/kb/{routeValue}")]
+        [Route("/kb/{routeValue:int}")]
         public IActionResult KBIndex(string routeValue = "")
         {
             string language;
@@ -288,7 +304,11 @@ namespace DuoStationSupport.Controllers
             model.DrawerHeight = GetDrawerHeight();
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                model.MyOrganisation = objCustomer.GetCustomerData(objUser.GetUserDataByName(HttpContext.User.Identity.Name, "").UserCustomerId.Value).CustomerName;
+                User user = objUser.GetUserDataByName(HttpContext.User.Identity.Name, "");
+                if (user != null && user.UserCustomerId.HasValue)
+                {
+                    model.MyOrganisation = objCustomer.GetCustomerData(user.UserCustomerId.Value).CustomerName;
+                }
             }
             if (HttpContext.Session.GetString("KBSearchValue") != null)
             {
@@ -312,7 +332,7 @@ namespace DuoStationSupport.Controllers
                 HttpContext.Response.Cookies.Append("language", language);
                 model.Translations.SetLangCookie = false;
             }
-            if (routeValue != "")
+            if (routeValue != "" && IsVisible(objInfo.GetInfoData(int.Parse(routeValue))))
             {
                 model.ShowKBDetails = true;
                 model.KBDetailsId = int.Parse(routeValue);
@@ -331,7 +351,7 @@ namespace DuoStationSupport.Controllers
             }
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                var userRole = HttpContext.Request.Cookies["UserRole"];
+                var userRole = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
                 if (userRole == "H" || userRole == "HD" || userRole == "A")
                 {
                     infos = infos.Where(D => D.InfoVisibility > (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ADMINS).ToList();
@@ -365,7 +385,7 @@ namespace DuoStationSupport.Controllers
                 RatingValue = I.InfoRatingValue,
                 Solution = I.InfoSolution,
                 Text = I.InfoText,
-                Time = I.InfoTime.Value.ToString("yyyy-MM-dd"),
+                Time = I.InfoTime?.ToString("yyyy-MM-dd"),
                 Title = I.InfoTitle,
                 Type = I.InfoType
             }).ToList();
@@ -380,7 +400,7 @@ namespace DuoStationSupport.Controllers
             }
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                var userRole = HttpContext.Request.Cookies["UserRole"];
+                var userRole = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
                 if (userRole == "H" || userRole == "HD" || userRole == "A")
                 {
                     faqs = faqs.Where(D => D.InfoVisibility > (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ADMINS).ToList();
@@ -414,7 +434,7 @@ namespace DuoStationSupport.Controllers
                 RatingValue = I.InfoRatingValue,
                 Solution = I.InfoSolution,
                 Text = I.InfoText,
-                Time = I.InfoTime.Value.ToString("yyyy-MM-dd"),
+                Time = I.InfoTime?.ToString("yyyy-MM-dd"),
                 Title = I.InfoTitle,
                 Type = I.InfoType
             }).ToList();
@@ -429,7 +449,7 @@ namespace DuoStationSupport.Controllers
             }
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                var userRole = HttpContext.Request.Cookies["UserRole"];
+                var userRole = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
                 if (userRole == "H" || userRole == "HD" || userRole == "A")
                 {
                     kbs = kbs.Where(D => D.InfoVisibility > (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ADMINS).ToList();
@@ -463,10 +483,30 @@ namespace DuoStationSupport.Controllers
                 RatingValue = I.InfoRatingValue,
                 Solution = I.InfoSolution,
                 Text = I.InfoText,
-                Time = I.InfoTime.Value.ToString("yyyy-MM-dd"),
+                Time = I.InfoTime?.ToString("yyyy-MM-dd"),
                 Title = I.InfoTitle,
                 Type = I.InfoType
             }).ToList();
+        }
+        /// <summary>
+        /// Whether the visitor may see the entry, by the visibility rule of the lists.
+        /// </summary>
+        private bool IsVisible(Info info)
+        {
+            if (info == null)
+            {
+                return false;
+            }
+            if (!HttpContext.User.Identity.IsAuthenticated)
+            {
+                return info.InfoVisibility == (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ALL;
+            }
+            var userRole = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
+            if (userRole == "H" || userRole == "HD" || userRole == "A")
+            {
+                return info.InfoVisibility > (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ADMINS;
+            }
+            return info.InfoVisibility == (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ALL || info.InfoVisibility == (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_USERS;
         }
         private int? getCategory(int level, string type)
         {
@@ -708,7 +748,7 @@ namespace DuoStationSupport.Controllers
                 }
                 foreach (var cat2 in categories2.Where(c => c.Category1 == cat1.Code))
                 {
-                    if (cat2.Code == selectedCat2)
+                    if (cat1.Code == selectedCat1 && cat2.Code == selectedCat2)
                     {
                         if (selectedCat3 != null)
                         {
@@ -725,7 +765,7 @@ namespace DuoStationSupport.Controllers
                     }
                     foreach (var cat3 in categories3.Where(w => w.Category2 == cat2.Code && w.Category1 == cat1.Code))
                     {
-                        if (cat3.Code == selectedCat3)
+                        if (cat1.Code == selectedCat1 && cat2.Code == selectedCat2 && cat3.Code == selectedCat3)
                         {
                             model.Add(new TreeViewModel() { ID = string.Format("{0}_{1}_{2}", cat3.Category1, cat3.Category2, cat3.Code), ParentId = string.Format("{0}_{1}", cat3.Category1, cat3.Category2), Text = cat3.Name, Selected = true });
                         }

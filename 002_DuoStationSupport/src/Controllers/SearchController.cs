@@ -111,9 +111,11 @@ namespace DuoStationSupport.Controllers
             objLoginViewModel.ShowLogin = !HttpContext.User.Identity.IsAuthenticated;
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                // For a signed-in user, the user record must have a UserCustomerId. Calling .Value
-                // on an empty nullable throws.
-                objLoginViewModel.MyOrganisation = objCustomer.GetCustomerData(objUser.GetUserDataByName(HttpContext.User.Identity.Name, "").UserCustomerId.Value).CustomerName;
+                DuoStationRepo.Models.User user = objUser.GetUserDataByName(HttpContext.User.Identity.Name, "");
+                if (user != null && user.UserCustomerId.HasValue)
+                {
+                    objLoginViewModel.MyOrganisation = objCustomer.GetCustomerData(user.UserCustomerId.Value).CustomerName;
+                }
             }
             // The return URL is rewritten on every visit to this page.
             HttpContext.Response.Cookies.Append("returnUrl", objLoginViewModel.ReturnUrl);
