@@ -40,6 +40,7 @@ public class CaseEditTests : IClassFixture<Portal>
         Assert.Equal("Mus fungerar inte", myCase.CaseName);
         Assert.Equal((byte)3, myCase.CaseType);
         Assert.Equal(2, myCase.CaseGroupId);
+        Assert.Equal(Guid.Parse("11111111-0000-0000-0000-000000000003"), myCase.CaseCustomerId);
         Assert.Equal("PC-001", db.CaseDevices.Single(D => D.CaseId == caseId).CaseDeviceName);
     }
 

@@ -15,7 +15,7 @@ public class CaseListTests : IClassFixture<Portal>
     [Fact]
     public async Task CasesListPagesAndSortsTheCasesThroughGetCases()
     {
-        HttpClient client = await portal.SignIn("hanna");
+        HttpClient client = await portal.SignIn("admin");
         Assert.Contains("<tbody id=\"cases\">", await Portal.Page(client, "/cases"));
 
         JsonElement page = await Portal.Json(client, "/Case/GetCases?skip=2&take=2&sort[0].selector=Name&sort[0].desc=true");
@@ -38,13 +38,32 @@ public class CaseListTests : IClassFixture<Portal>
     [InlineData("alt5", "1", new[] { 1, 2 })]
     public async Task WhoAndStatusFiltersNarrowTheCaseList(string who, string status, int[] caseIds)
     {
-        HttpClient client = await portal.SignIn("hanna");
+        HttpClient client = await portal.SignIn("admin");
         await client.PostAsync("/Case/SetCookie?cookie=CaseFilterValue&value=" + who + "&session=false", null);
         await client.PostAsync("/Case/SetCookie?cookie=CaseStatusFilterValue&value=" + status + "&session=false", null);
 
         JsonElement cases = await Portal.Json(client, "/Case/GetCaseList?user=hanna&organisation=IT-avdelningen");
 
         Assert.Equal(caseIds, cases.EnumerateArray().Select(C => C.GetProperty("CaseId").GetInt32()));
+    }
+
+    [Theory]
+    [InlineData("", new int[0])]
+    [InlineData("ulf", new int[0])]
+    [InlineData("hanna", new[] { 1, 3, 5 })]
+    [InlineData("david", new[] { 1, 2, 4, 5 })]
+    [InlineData("helena", new[] { 1, 2, 3, 4, 5 })]
+    public async Task CaseListsGiveOnlyTheCasesTheUsersLevelAllows(string userName, int[] caseIds)
+    {
+        HttpClient client = userName == "" ? portal.Visitor() : await portal.SignIn(userName);
+
+        JsonElement list = await Portal.Json(client, "/Case/GetCaseList?user=&organisation=");
+        JsonElement all = await Portal.Json(client, "/Case/GetAllCases");
+        JsonElement page = await Portal.Json(client, "/Case/GetCases?skip=0&take=10");
+
+        Assert.Equal(caseIds, list.EnumerateArray().Select(C => C.GetProperty("CaseId").GetInt32()));
+        Assert.Equal(caseIds, all.EnumerateArray().Select(C => C.GetProperty("CaseId").GetInt32()));
+        Assert.Equal(caseIds.Where(C => C != 5), page.GetProperty("Cases").EnumerateArray().Select(C => C.GetProperty("CaseId").GetInt32()).Order());
     }
 
     [Fact]

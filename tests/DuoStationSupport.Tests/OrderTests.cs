@@ -79,6 +79,18 @@ public class OrderTests : IClassFixture<Portal>
     }
 
     [Fact]
+    public async Task OrderIsReportedByAndChargedToTheSignedInUser()
+    {
+        HttpClient client = await portal.SignInCookieOnly("ulf");
+
+        await client.PostAsync("/Case/CreateOrder", Portal.Form(("Reference", "SIGNED-IN"), ("ReturnUrl", "home/index")));
+
+        using DuoSTATIONContext db = new DuoSTATIONContext(portal.ConnectionString);
+        Case order = db.Cases.Single(C => C.CaseExternalNumber == "SIGNED-IN");
+        Assert.Equal(("ulf", Guid.Parse("11111111-0000-0000-0000-000000000003")), (order.CaseReportedBy, order.CaseCustomerId!.Value));
+    }
+
+    [Fact]
     public async Task CaseItemsAddOnlyNewNumbersChangeCountsAndRemoveTheLeftOut()
     {
         HttpClient client = await portal.SignIn("david");
@@ -98,21 +110,42 @@ public class OrderTests : IClassFixture<Portal>
         Assert.Contains("Bärbar dator", await Portal.Page(client, "/caseItems/2"));
     }
 
-    [Fact]
-    public async Task UploadedDocumentDownloadsWithTheSameBytes()
+    [Theory]
+    [InlineData("rapport.bin", "rapport.bin")]
+    [InlineData("mätdata.xyz", "mätdata.xyz")]
+    [InlineData("arkiv.d/anteckningar", "anteckningar.anteckningar")]
+    public async Task UploadedDocumentDownloadsWithTheSameBytes(string fileName, string downloadName)
     {
         HttpClient client = await portal.SignIn("hanna");
         byte[] bytes = { 1, 2, 3, 250, 0, 42 };
 
-        HttpResponseMessage uploaded = await client.PostAsync("/Case/CreateDocument", Portal.Form(("myFile", Convert.ToBase64String(bytes)), ("fileName", "rapport.bin"), ("caseId", "3")));
+        HttpResponseMessage uploaded = await client.PostAsync("/Case/CreateDocument", Portal.Form(("myFile", Convert.ToBase64String(bytes)), ("fileName", fileName), ("caseId", "3")));
         string details = await Portal.Page(client, "/case/caseDetails/3");
-        string docId = details.Split("/openDocument?docId=")[1].Split('"')[0];
+        string docId = details.Split("\">" + fileName + "</a>")[0].Split("/openDocument?docId=").Last();
         HttpResponseMessage download = await client.GetAsync("/openDocument?docId=" + docId);
 
         Assert.Equal("true", await uploaded.Content.ReadAsStringAsync());
-        Assert.Contains(">rapport.bin</a>", details);
         Assert.Equal(bytes, await download.Content.ReadAsByteArrayAsync());
-        Assert.Equal("rapport.bin", download.Content.Headers.ContentDisposition!.FileName);
+        Assert.Equal(downloadName, download.Content.Headers.ContentDisposition!.FileNameStar ?? download.Content.Headers.ContentDisposition.FileName);
+    }
+
+    [Fact]
+    public async Task UploadThatCannotBeSavedIsRefused()
+    {
+        HttpClient client = await portal.SignIn("hanna");
+        Directory.Delete(portal.UploadPath, true);
+        try
+        {
+            HttpResponseMessage uploaded = await client.PostAsync("/Case/CreateDocument", Portal.Form(("myFile", Convert.ToBase64String(new byte[] { 7 })), ("fileName", "borta.txt"), ("caseId", "3")));
+
+            Assert.Equal("false", await uploaded.Content.ReadAsStringAsync());
+            using DuoSTATIONContext db = new DuoSTATIONContext(portal.ConnectionString);
+            Assert.Empty(db.Documents.Where(D => D.DocumentName == "borta.txt"));
+        }
+        finally
+        {
+            Directory.CreateDirectory(portal.UploadPath);
+        }
     }
 
     [Fact]

@@ -147,8 +147,7 @@ namespace DuoStationSupport.Controllers
                         }
                     }
                 }
-                Customer workPlace = objCase.GetOrganisation(objUser.GetUserDataByName(HttpContext.User.Identity.Name, "").UserCustomerId.Value);
-                newData.MyOrganisation = workPlace.CustomerName;
+                newData.MyOrganisation = GetMyOrganisation();
 
                 if (authLevel == "A")
                 {
@@ -587,7 +586,7 @@ namespace DuoStationSupport.Controllers
                 if (submission.DeviceName != System.Guid.Empty)
                 {
                     inv = objInv.GetInventoryData(submission.DeviceName);
-                    myCase.CaseCustomerId = submission.DeviceName;
+                    myCase.CaseCustomerId = inv.InventoryCustomerId;
                 }
                 bool createCase = true;
                 if (submission.Translations == null)
@@ -801,6 +800,10 @@ namespace DuoStationSupport.Controllers
                 submission.SettingsManager = cvm.SettingsManager;
                 submission.Translations = cvm.Translations;
                 submission.CaseIdPrefix = cvm.CaseIdPrefix;
+            }
+            else
+            {
+                return NotFound();
             }
             
             submission.Id = caseEventId;
@@ -1057,7 +1060,7 @@ namespace DuoStationSupport.Controllers
         [HttpGet]
         public IEnumerable<CaseViewModel> GetCaseList(string user, string organisation)
         {
-            List<CaseViewModel> caseList = objCase.GetAllCases("").ToList();
+            List<CaseViewModel> caseList = GetPermittedCases(objCase.GetAllCases("").ToList());
             var cookie = HttpContext.Request.Cookies["CaseFilterValue"];
 
             switch (cookie)
@@ -1120,16 +1123,57 @@ namespace DuoStationSupport.Controllers
                     sortList.Add(new SortingViewModel { ColumnName = item.Selector.ToLower(), IsDescending = item.Desc });
                 }
             }
-            List<CaseViewModel> cases = objCase.GetCases(take, skip, 0, sortList, HttpContext.User.Identity.Name, false).ToList();
-            int count = objCase.GetCases(take, skip, 0, sortList, HttpContext.User.Identity.Name,true).Count();
+            List<CaseViewModel> cases = GetPermittedCases(objCase.GetCases(take, skip, 0, sortList, HttpContext.User.Identity.Name, false).ToList());
+            int count = GetPermittedCases(objCase.GetCases(take, skip, 0, sortList, HttpContext.User.Identity.Name,true).ToList()).Count();
             return new { Cases = cases ,Count = count };
         }
 
         [HttpGet]
         public IEnumerable<CaseViewModel> GetAllCases()
         {
-            List<CaseViewModel> caseList = objCase.GetAllCases("").ToList();
+            List<CaseViewModel> caseList = GetPermittedCases(objCase.GetAllCases("").ToList());
             return caseList;
+        }
+
+        /// <summary>
+        /// The cases the signed-in user may list, by the access levels of CaseIndex: all for A and HD,
+        /// the ones they reported or handle for H, their organisation's for D, none for others.
+        /// </summary>
+        private List<CaseViewModel> GetPermittedCases(List<CaseViewModel> caseList)
+        {
+            string authLevel = "";
+            if (HttpContext.User.Identity.IsAuthenticated)
+            {
+                authLevel = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
+            }
+            string userName = HttpContext.User.Identity.Name;
+            if (authLevel == "A" || authLevel == "HD")
+            {
+                return caseList;
+            }
+            else if (authLevel == "H")
+            {
+                return caseList.Where(C => C.ReportedBy == userName || C.AssignedTo == userName).ToList();
+            }
+            else if (authLevel == "D")
+            {
+                string myOrganisation = GetMyOrganisation();
+                return caseList.Where(C => C.Organisation == myOrganisation).ToList();
+            }
+            return new List<CaseViewModel>();
+        }
+
+        /// <summary>
+        /// The name of the signed-in user's organisation, null when the user has none.
+        /// </summary>
+        private string GetMyOrganisation()
+        {
+            User user = objUser.GetUserDataByName(HttpContext.User.Identity.Name, "");
+            if (user != null && user.UserCustomerId.HasValue)
+            {
+                return objCase.GetOrganisation(user.UserCustomerId.Value)?.CustomerName;
+            }
+            return null;
         }
 
         [HttpGet]
@@ -1391,7 +1435,7 @@ namespace DuoStationSupport.Controllers
                 //Level II
                 foreach (CategoriesLevel2 cat2Item in cat2List.Where(c => c.Category1 == cat1Item.Code))
                 {
-                    if (cat2Item.Code == category2)
+                    if (cat1Item.Code == category1 && cat2Item.Code == category2)
                     {
                         if (category3 != null)
                         {
@@ -1430,7 +1474,7 @@ namespace DuoStationSupport.Controllers
                     //Level III
                     foreach (CategoriesLevel3 cat3Item in cat3List.Where(c => c.Category2 == cat2Item.Code && c.Category1 == cat1Item.Code))
                     {
-                        if (cat3Item.Code == category3)
+                        if (cat1Item.Code == category1 && cat2Item.Code == category2 && cat3Item.Code == category3)
                         {
                             categoryItems.Add(
                                 new TreeViewModel()
@@ -1656,7 +1700,7 @@ namespace DuoStationSupport.Controllers
             }
             NewOrderViewModel viewModel = new NewOrderViewModel();
             User user = objUser.GetUserDataByName(User.Identity.Name, "");
-            viewModel.OrderedBy = user.UserFullName;
+            viewModel.OrderedBy = user?.UserFullName;
             var cvm = GenerateViewModel(0);
             viewModel.Config = config.Value;
             viewModel.AuthLevel = cvm.AuthLevel;
@@ -1694,7 +1738,7 @@ namespace DuoStationSupport.Controllers
                 CaseIdPrefix = cvm.CaseIdPrefix,
                 ReturnUrl = cvm.ReturnUrl
             };
-            if (itemName != string.Empty)
+            if (itemName != string.Empty && thisItem != null)
             {
                 viewModel.ItemId = thisItem.ItemId;
                 viewModel.Number = thisItem.ItemNumber;
@@ -1795,7 +1839,7 @@ namespace DuoStationSupport.Controllers
                     CaseStatus = 0,
                     CasePriority = 0,
                     CaseName = "Web order",
-                    CaseReportedBy = HttpContext.Request.Cookies["UserName"]
+                    CaseReportedBy = User.Identity.Name
                 };
 
                 //Change Log
@@ -1989,7 +2033,7 @@ namespace DuoStationSupport.Controllers
                 }
                 else
                 {
-                    contentType = "Fail";
+                    contentType = "application/octet-stream";
                 }
                  var cd = new ContentDisposition
                 {
@@ -2010,7 +2054,7 @@ namespace DuoStationSupport.Controllers
         {
             
             byte[] bytes = Convert.FromBase64String(myFile);          
-            string fileSuffix = fileName.Substring(fileName.LastIndexOf(".")+1);
+            string fileSuffix = Path.GetFileName(fileName.Substring(fileName.LastIndexOf(".")+1));
             string newFileName = Guid.NewGuid().ToString()  + "." + fileSuffix;
             string path = Path.Combine(config.Value.System.FileUploadPath, newFileName);
             try
@@ -2019,6 +2063,7 @@ namespace DuoStationSupport.Controllers
             }
             catch
             {
+                return false;
             }
             Document doc = new Document
             {
