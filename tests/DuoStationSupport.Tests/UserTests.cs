@@ -1,5 +1,6 @@
 using System.Net;
 using System.Text.Json;
+using DuoStationRepo.Models;
 using Xunit;
 
 namespace DuoStationSupport.Tests;
@@ -55,7 +56,7 @@ public class UserTests : IClassFixture<Portal>
         foreach ((string userName, bool valid) in new[] { ("hanna", true), ("DUO\\hanna", true), ("OTHER\\hanna", false), ("nobody", false), ("adam", false) })
         {
             HttpResponseMessage response = await client.PostAsync("/User/TestPasswordValidation", new StringContent(JsonSerializer.Serialize(new { UserName = userName, Password = "secret" }), null, "application/json"));
-            Assert.Equal(valid, await response.Content.ReadAsStringAsync() == "\"true\"");
+            Assert.Equal(valid ? "\"true\"" : "\"false\"", await response.Content.ReadAsStringAsync());
         }
     }
 
@@ -104,17 +105,43 @@ public class UserTests : IClassFixture<Portal>
     }
 
     [Fact]
-    public async Task UserDetailsShowAnyUserOrTheSignedInOne()
+    public async Task UserDetailsShowTheSignedInUserAndOthersOnlyToAnAdministrator()
     {
         HttpClient client = await portal.SignIn("ulf");
+        HttpClient admin = await portal.SignIn("admin");
 
-        string hanna = await Portal.Page(client, "/user/userdetails/" + HannaId);
+        string hanna = await Portal.Page(admin, "/user/userdetails/" + HannaId);
         string me = await Portal.Page(client, "/user/userdetails/me");
 
         Assert.Contains("hanna@duo.test", hanna);
         Assert.Contains("IT-avdelningen", hanna);
         Assert.Contains("Ulf Användare", me);
         Assert.Contains("Skolan", me);
+        Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("/user/userdetails/" + HannaId)).StatusCode);
+        Assert.Equal(HttpStatusCode.NotFound, (await admin.GetAsync("/user/userdetails/" + Guid.NewGuid())).StatusCode);
+    }
+
+    [Fact]
+    public async Task UserWithoutOrganisationMailOrNameSignsInAndOpensThePages()
+    {
+        using Portal own = new Portal();
+        using (DuoSTATIONContext db = new DuoSTATIONContext(own.ConnectionString))
+        {
+            db.Users.Add(new User { UserId = Guid.NewGuid(), UserLoginName = "nora", UserGroupName = "DUO", UserHandler = true, UserAuthType = "DS" });
+            db.SaveChanges();
+        }
+        HttpClient client = await own.SignIn("nora");
+
+        foreach (string url in new[] { "/", "/cases", "/case/caseDetails/1", "/devices", "/users", "/search", "/info", "/faq", "/kb" })
+        {
+            Assert.Contains("href=\"/User/Logout\"", await Portal.Page(client, url));
+        }
+        using (DuoSTATIONContext db = new DuoSTATIONContext(own.ConnectionString))
+        {
+            db.Users.Remove(db.Users.Single(U => U.UserLoginName == "nora"));
+            db.SaveChanges();
+        }
+        Assert.Contains("href=\"/User/Logout\"", await Portal.Page(client, "/devices"));
     }
 
     [Fact]

@@ -100,7 +100,11 @@ namespace DuoStationSupport.Controllers
 			//Get the current users access level.
 			if (HttpContext.User.Identity.IsAuthenticated)
 			{
-				usersViewModel.MyOrganisation = objCustomer.GetCustomerData(objUser.GetUserDataByName(HttpContext.User.Identity.Name, "").UserCustomerId.Value).CustomerName;
+				User user = objUser.GetUserDataByName(HttpContext.User.Identity.Name, "");
+				if (user != null && user.UserCustomerId.HasValue)
+				{
+					usersViewModel.MyOrganisation = objCustomer.GetCustomerData(user.UserCustomerId.Value).CustomerName;
+				}
 				var firstOrDefault = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
 				if (firstOrDefault == "A")
 				{
@@ -194,7 +198,7 @@ namespace DuoStationSupport.Controllers
 				usersViewModel.ShowUserDetails = true;
 				usersViewModel.UserDetailsId = Guid.Parse(routeValue);
 				var userdata = objUser.GetUserDataById(usersViewModel.UserDetailsId);
-				usersViewModel.UserDetailsTitle = userdata.UserFullName;
+				usersViewModel.UserDetailsTitle = userdata?.UserFullName;
 			}
 
 
@@ -230,9 +234,9 @@ namespace DuoStationSupport.Controllers
 			//Set config settings
 			userDetailsViewModel.Config = config.Value;
 
-			//Get the specified user or the one logged in.
+			//Get the specified user or the one logged in. Only an administrator sees another user.
 			User user = new User();
-			string userName = HttpContext.Request.Cookies["UserName"];
+			string userName = HttpContext.User.Identity.Name;
 
 
 
@@ -244,6 +248,10 @@ namespace DuoStationSupport.Controllers
 			else
 			{
 				user = objUser.GetUserDataByName(userName, "");
+			}
+			if (user == null || (user.UserLoginName != userName && !HttpContext.User.IsInRole("A")))
+			{
+				return NotFound();
 			}
 
 			userDetailsViewModel.FullName = user.UserFullName;
@@ -413,7 +421,7 @@ namespace DuoStationSupport.Controllers
 				//Require the user to at least have a Name and Role claims.
 				var claims = new List<Claim>{
 			 new Claim(ClaimTypes.Name, thisUser.UserLoginName),
-			 new Claim(ClaimTypes.Email, thisUser.UserMail),
+			 new Claim(ClaimTypes.Email, thisUser.UserMail ?? ""),
 			 new Claim(ClaimTypes.Role, userRole)
 			};
 
@@ -444,9 +452,9 @@ namespace DuoStationSupport.Controllers
 				cookieOptions.MaxAge = TimeSpan.MaxValue;
 
 				HttpContext.Response.Cookies.Append("UserName", thisUser.UserLoginName, cookieOptions);
-				HttpContext.Response.Cookies.Append("UserFullName", thisUser.UserFullName, cookieOptions);
+				HttpContext.Response.Cookies.Append("UserFullName", thisUser.UserFullName ?? "", cookieOptions);
 				HttpContext.Response.Cookies.Append("UserRole", userRole, cookieOptions);
-				TempData["OrganisationID"] = thisUser.UserCustomerId.Value;
+				TempData["OrganisationID"] = thisUser.UserCustomerId;
 
 				HttpContext.Response.Cookies.Append("PasswordValid", "true");
 
@@ -458,7 +466,7 @@ namespace DuoStationSupport.Controllers
 				//Ok no validation. Show login page again with errors. 
 				if (submission.Translations == null)
 				{
-					string langId = "";
+					string langId = HttpContext.Request.Cookies["language"];
 
 					submission.Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID);
 
@@ -584,6 +592,11 @@ namespace DuoStationSupport.Controllers
 		[HttpGet]
 		private string AuthenticateAD(string userGroupName, string userLoginName, string Password)
 		{
+			//An empty password would bind anonymously or with the server's own account.
+			if (string.IsNullOrEmpty(Password))
+			{
+				return "false";
+			}
 			//First we check custom domain names
 			//Next we try with the actual grupname
 			try
@@ -599,7 +612,7 @@ namespace DuoStationSupport.Controllers
 				}
 
 
-				DirectoryEntry adEntry = new DirectoryEntry(
+				using DirectoryEntry adEntry = new DirectoryEntry(
 				 "LDAP://" + ldapServer,  // LDAP://domain which user is part of
 				 userGroupName + @"\" + userLoginName, //Domain and User to be authenticated
 				 Password);
@@ -610,10 +623,10 @@ namespace DuoStationSupport.Controllers
 
 				return "true";
 			}
-			catch (Exception e)
+			catch (Exception)
 
 			{
-				return ldapSettings.Value.LDAPSettings.First().Value + e.Message;
+				return "false";
 			}
 		}
 
