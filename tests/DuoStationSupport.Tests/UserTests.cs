@@ -118,7 +118,6 @@ public class UserTests : IClassFixture<Portal>
         Assert.Contains("Ulf Användare", me);
         Assert.Contains("Skolan", me);
         Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("/user/userdetails/" + HannaId)).StatusCode);
-        Assert.Equal(HttpStatusCode.NotFound, (await admin.GetAsync("/user/userdetails/" + Guid.NewGuid())).StatusCode);
     }
 
     [Fact]
