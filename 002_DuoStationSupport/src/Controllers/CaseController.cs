@@ -147,7 +147,7 @@ namespace DuoStationSupport.Controllers
                         }
                     }
                 }
-                newData.MyOrganisation = GetMyOrganisation();
+                newData.MyOrganisation = objUser.GetUserOrganisationName(HttpContext.User.Identity.Name);
 
                 if (authLevel == "A")
                 {
@@ -1157,23 +1157,10 @@ namespace DuoStationSupport.Controllers
             }
             else if (authLevel == "D")
             {
-                string myOrganisation = GetMyOrganisation();
+                string myOrganisation = objUser.GetUserOrganisationName(userName);
                 return caseList.Where(C => C.Organisation == myOrganisation).ToList();
             }
             return new List<CaseViewModel>();
-        }
-
-        /// <summary>
-        /// The name of the signed-in user's organisation, null when the user has none.
-        /// </summary>
-        private string GetMyOrganisation()
-        {
-            User user = objUser.GetUserDataByName(HttpContext.User.Identity.Name, "");
-            if (user != null && user.UserCustomerId.HasValue)
-            {
-                return objCase.GetOrganisation(user.UserCustomerId.Value)?.CustomerName;
-            }
-            return null;
         }
 
         [HttpGet]

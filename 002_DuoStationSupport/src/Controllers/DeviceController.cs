@@ -86,11 +86,7 @@ namespace DuoStationSupport.Controllers
             model.IsInternetExplorer = IsInternetExplorer();
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                User user = objUser.GetUserDataByName(HttpContext.User.Identity.Name, "");
-                if (user != null && user.UserCustomerId.HasValue)
-                {
-                    model.MyOrganisation = objCustomer.GetCustomerData(user.UserCustomerId.Value).CustomerName;
-                }
+                model.MyOrganisation = objUser.GetUserOrganisationName(HttpContext.User.Identity.Name);
             }
             HttpContext.Response.Cookies.Append("returnUrl", model.ReturnUrl);
             if (model.Translations.SetLangCookie)

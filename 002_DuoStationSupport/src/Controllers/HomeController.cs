@@ -18,7 +18,6 @@ namespace DuoStationSupport.Controllers
         private CasesDataAccessLayer objCase;
         private InfoDataAccessLayer objInfo;
         private UserDataAccessLayer objUser;
-        private CustomerDataAccessLayer objCustomer;
         private LanguageDataAccessLayer objLanguage;
         private readonly IOptionsSnapshot<ApplicationSettings> config;
         public IConfiguration Configuration { get; }
@@ -30,7 +29,6 @@ namespace DuoStationSupport.Controllers
             objCase = new CasesDataAccessLayer(Configuration.GetConnectionString("DuoSTATION"));
             objInfo = new InfoDataAccessLayer(Configuration.GetConnectionString("DuoSTATION"));
             objUser = new UserDataAccessLayer(Configuration.GetConnectionString("DuoSTATION"));
-            objCustomer = new CustomerDataAccessLayer(Configuration.GetConnectionString("DuoSTATION"));
             objLanguage = new LanguageDataAccessLayer(config);
         }
 
@@ -67,11 +65,7 @@ namespace DuoStationSupport.Controllers
             if (HttpContext.User.Identity.IsAuthenticated)
             {
                 string userName = HttpContext.User.Identity.Name;
-                User user = objUser.GetUserDataByName(userName, "");
-                if (user != null && user.UserCustomerId.HasValue)
-                {
-                    model.MyOrganisation = objCustomer.GetCustomerData(user.UserCustomerId.Value).CustomerName;
-                }
+                model.MyOrganisation = objUser.GetUserOrganisationName(userName);
                 model.CasesList = objCase.GetAllCases("").Where(C => C.ReportedBy == userName || C.AssignedTo == userName || C.CreatedUser == userName)
                     .OrderByDescending(C => C.CreatedDate).Take(5).Select(C => objCase.GetCaseData(C.CaseId)).ToList();
             }

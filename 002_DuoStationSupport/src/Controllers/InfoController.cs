@@ -131,11 +131,7 @@ namespace DuoStationSupport.Controllers
             model.IsInternetExplorer = IsInternetExplorer();
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                User user = objUser.GetUserDataByName(HttpContext.User.Identity.Name, "");
-                if (user != null && user.UserCustomerId.HasValue)
-                {
-                    model.MyOrganisation = objCustomer.GetCustomerData(user.UserCustomerId.Value).CustomerName;
-                }
+                model.MyOrganisation = objUser.GetUserOrganisationName(HttpContext.User.Identity.Name);
             }
             if (HttpContext.Request.Cookies["ShowNewOrder"] != null)
             {
@@ -221,11 +217,7 @@ namespace DuoStationSupport.Controllers
             model.DrawerHeight = GetDrawerHeight();
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                User user = objUser.GetUserDataByName(HttpContext.User.Identity.Name, "");
-                if (user != null && user.UserCustomerId.HasValue)
-                {
-                    model.MyOrganisation = objCustomer.GetCustomerData(user.UserCustomerId.Value).CustomerName;
-                }
+                model.MyOrganisation = objUser.GetUserOrganisationName(HttpContext.User.Identity.Name);
             }
             if (HttpContext.Session.GetString("FAQSearchValue") != null)
             {
@@ -304,11 +296,7 @@ namespace DuoStationSupport.Controllers
             model.DrawerHeight = GetDrawerHeight();
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                User user = objUser.GetUserDataByName(HttpContext.User.Identity.Name, "");
-                if (user != null && user.UserCustomerId.HasValue)
-                {
-                    model.MyOrganisation = objCustomer.GetCustomerData(user.UserCustomerId.Value).CustomerName;
-                }
+                model.MyOrganisation = objUser.GetUserOrganisationName(HttpContext.User.Identity.Name);
             }
             if (HttpContext.Session.GetString("KBSearchValue") != null)
             {

@@ -111,11 +111,7 @@ namespace DuoStationSupport.Controllers
             objLoginViewModel.ShowLogin = !HttpContext.User.Identity.IsAuthenticated;
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                DuoStationRepo.Models.User user = objUser.GetUserDataByName(HttpContext.User.Identity.Name, "");
-                if (user != null && user.UserCustomerId.HasValue)
-                {
-                    objLoginViewModel.MyOrganisation = objCustomer.GetCustomerData(user.UserCustomerId.Value).CustomerName;
-                }
+                objLoginViewModel.MyOrganisation = objUser.GetUserOrganisationName(HttpContext.User.Identity.Name);
             }
             // The return URL is rewritten on every visit to this page.
             HttpContext.Response.Cookies.Append("returnUrl", objLoginViewModel.ReturnUrl);

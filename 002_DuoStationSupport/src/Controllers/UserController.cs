@@ -100,11 +100,7 @@ namespace DuoStationSupport.Controllers
 			//Get the current users access level.
 			if (HttpContext.User.Identity.IsAuthenticated)
 			{
-				User user = objUser.GetUserDataByName(HttpContext.User.Identity.Name, "");
-				if (user != null && user.UserCustomerId.HasValue)
-				{
-					usersViewModel.MyOrganisation = objCustomer.GetCustomerData(user.UserCustomerId.Value).CustomerName;
-				}
+				usersViewModel.MyOrganisation = objUser.GetUserOrganisationName(HttpContext.User.Identity.Name);
 				var firstOrDefault = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
 				if (firstOrDefault == "A")
 				{

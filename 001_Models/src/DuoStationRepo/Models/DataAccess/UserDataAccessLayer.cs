@@ -20,6 +20,17 @@ public class UserDataAccessLayer
         return db.Users.Where(U => U.UserLoginName == name && (string.IsNullOrEmpty(groupName) || U.UserGroupName == groupName)).FirstOrDefault();
     }
 
+    /// <summary>
+    /// The name of the organisation of the user of that login name; null when there is no such
+    /// user, the user has no organisation or it is missing.
+    /// </summary>
+    public string? GetUserOrganisationName(string name)
+    {
+        using DuoSTATIONContext db = new DuoSTATIONContext(connectionString);
+        Guid? customerId = db.Users.Where(U => U.UserLoginName == name).Select(U => U.UserCustomerId).FirstOrDefault();
+        return db.Customers.Where(C => C.CustomerId == customerId).Select(C => C.CustomerName).FirstOrDefault();
+    }
+
     public User GetUserDataById(Guid userId)
     {
         using DuoSTATIONContext db = new DuoSTATIONContext(connectionString);
