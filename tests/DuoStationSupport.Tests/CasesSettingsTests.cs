@@ -4,7 +4,7 @@ namespace DuoStationSupport.Tests;
 
 public class CasesSettingsTests
 {
-    private readonly dsCasesSettingsManager settingsManager = new dsCasesSettingsManager(Path.Combine(TestDatabase.Root, "002_DuoStationSupport"));
+    private readonly dsCasesSettingsManager settingsManager = new dsCasesSettingsManager(Path.Combine(TestDatabase.Root, "DuoStationSupport"));
 
     public CasesSettingsTests()
     {

@@ -51,7 +51,7 @@ public class Portal : WebApplicationFactory<Program>
         builder.ConfigureAppConfiguration((context, config) => config.AddInMemoryCollection(new Dictionary<string, string>
         {
             ["ConnectionStrings:DuoSTATION"] = ConnectionString,
-            ["ApplicationSettings:System:SystemPath"] = Path.Combine(TestDatabase.Root, "002_DuoStationSupport"),
+            ["ApplicationSettings:System:SystemPath"] = Path.Combine(TestDatabase.Root, "DuoStationSupport"),
             ["ApplicationSettings:System:FileUploadPath"] = UploadPath
         }));
     }
