@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Mime;
+using System.Security.Claims;
 using System.Threading.Tasks;
 using DevExtreme.AspNet.Data;
 using DevExtreme.AspNet.Mvc;
@@ -52,17 +53,17 @@ namespace DuoStationSupport.Controllers
             dbConnection = _dbConnection;
 
             //Clarify references and create data access classes
-            objCase = new CasesDataAccessLayer(ConfigurationExtensions.GetConnectionString(Configuration, "DuoSTATION"));
+            objCase = new CasesDataAccessLayer(Configuration.GetConnectionString("DuoSTATION"));
             objDoc = new DocumentDataAccessLayer(dbConnection.Value.DuoSTATION);
             objCaseEvent = new CaseEventDataAccessLayer(dbConnection.Value.DuoSTATION);
-            objUser = new UserDataAccessLayer(ConfigurationExtensions.GetConnectionString(Configuration, "DuoSTATION"));
-            objInv = new InventoryDataAccessLayer(ConfigurationExtensions.GetConnectionString(Configuration, "DuoSTATION"));
+            objUser = new UserDataAccessLayer(Configuration.GetConnectionString("DuoSTATION"));
+            objInv = new InventoryDataAccessLayer(Configuration.GetConnectionString("DuoSTATION"));
             objLanguage = new LanguageDataAccessLayer(config);
-            objService = new ServicesDataAccessLayer(ConfigurationExtensions.GetConnectionString(Configuration, "DuoSTATION"));
-            objDevice = new DeviceDataAccessLayer(ConfigurationExtensions.GetConnectionString(Configuration, "DuoSTATION"));
-            objCustomer = new CustomerDataAccessLayer(ConfigurationExtensions.GetConnectionString(Configuration, "DuoSTATION"));
-            objItService = new ItServicesDataAccessLayer(ConfigurationExtensions.GetConnectionString(Configuration, "DuoSTATION"));
-            objItem = new ItemDataAccessLayer(ConfigurationExtensions.GetConnectionString(Configuration, "DuoSTATION"));
+            objService = new ServicesDataAccessLayer(Configuration.GetConnectionString("DuoSTATION"));
+            objDevice = new DeviceDataAccessLayer(Configuration.GetConnectionString("DuoSTATION"));
+            objCustomer = new CustomerDataAccessLayer(Configuration.GetConnectionString("DuoSTATION"));
+            objItService = new ItServicesDataAccessLayer(Configuration.GetConnectionString("DuoSTATION"));
+            objItem = new ItemDataAccessLayer(Configuration.GetConnectionString("DuoSTATION"));
             settingsManager = new dsCasesSettingsManager(config.Value.System.SystemPath);
             settingsManager.LoadFromFile();
         }
@@ -105,7 +106,7 @@ namespace DuoStationSupport.Controllers
             newData.SettingsManager = settingsManager;
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                var authLevel = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
+                var authLevel = HttpContext.User.Claims.Where(C => C.Type == ClaimTypes.Role).SingleOrDefault().Value;
                 if (caseId != 0)
                 {
                     var myCase = objCase.GetCaseData(caseId);
@@ -320,7 +321,7 @@ namespace DuoStationSupport.Controllers
 
         if (HttpContext.User.Identity.IsAuthenticated)
             {
-                var authLevel = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
+                var authLevel = HttpContext.User.Claims.Where(C => C.Type == ClaimTypes.Role).SingleOrDefault().Value;
 
                 if (authLevel == "A" || authLevel == "HD")
                 {
@@ -1144,7 +1145,7 @@ namespace DuoStationSupport.Controllers
             string authLevel = "";
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                authLevel = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
+                authLevel = HttpContext.User.Claims.Where(C => C.Type == ClaimTypes.Role).SingleOrDefault().Value;
             }
             string userName = HttpContext.User.Identity.Name;
             if (authLevel == "A" || authLevel == "HD")

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Security.Claims;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Options;
@@ -103,7 +104,7 @@ namespace DuoStationSupport.Controllers
             List<Info> infos = objInfo.GetAllInfo().Where(I => I.InfoType == (byte)type).ToList();
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                var userRole = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
+                var userRole = HttpContext.User.Claims.Where(C => C.Type == ClaimTypes.Role).SingleOrDefault().Value;
                 if (userRole == "H" || userRole == "HD" || userRole == "A")
                 {
                     infos = infos.Where(D => D.InfoVisibility > (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ADMINS).ToList();

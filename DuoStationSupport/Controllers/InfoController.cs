@@ -13,6 +13,7 @@ using Microsoft.Extensions.Options;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Claims;
 using System.Text;
 
 namespace DuoStationSupport.Controllers
@@ -339,7 +340,7 @@ namespace DuoStationSupport.Controllers
             }
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                var userRole = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
+                var userRole = HttpContext.User.Claims.Where(C => C.Type == ClaimTypes.Role).SingleOrDefault().Value;
                 if (userRole == "H" || userRole == "HD" || userRole == "A")
                 {
                     infos = infos.Where(D => D.InfoVisibility > (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ADMINS).ToList();
@@ -388,7 +389,7 @@ namespace DuoStationSupport.Controllers
             }
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                var userRole = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
+                var userRole = HttpContext.User.Claims.Where(C => C.Type == ClaimTypes.Role).SingleOrDefault().Value;
                 if (userRole == "H" || userRole == "HD" || userRole == "A")
                 {
                     faqs = faqs.Where(D => D.InfoVisibility > (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ADMINS).ToList();
@@ -437,7 +438,7 @@ namespace DuoStationSupport.Controllers
             }
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                var userRole = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
+                var userRole = HttpContext.User.Claims.Where(C => C.Type == ClaimTypes.Role).SingleOrDefault().Value;
                 if (userRole == "H" || userRole == "HD" || userRole == "A")
                 {
                     kbs = kbs.Where(D => D.InfoVisibility > (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ADMINS).ToList();
@@ -489,7 +490,7 @@ namespace DuoStationSupport.Controllers
             {
                 return info.InfoVisibility == (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ALL;
             }
-            var userRole = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
+            var userRole = HttpContext.User.Claims.Where(C => C.Type == ClaimTypes.Role).SingleOrDefault().Value;
             if (userRole == "H" || userRole == "HD" || userRole == "A")
             {
                 return info.InfoVisibility > (byte)CaseVisibility.DS_CASE_VISIBLE_FOR_ADMINS;

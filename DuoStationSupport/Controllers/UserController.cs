@@ -101,7 +101,7 @@ namespace DuoStationSupport.Controllers
 			if (HttpContext.User.Identity.IsAuthenticated)
 			{
 				usersViewModel.MyOrganisation = objUser.GetUserOrganisationName(HttpContext.User.Identity.Name);
-				var firstOrDefault = HttpContext.User.Claims.Where(C => C.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").SingleOrDefault().Value;
+				var firstOrDefault = HttpContext.User.Claims.Where(C => C.Type == ClaimTypes.Role).SingleOrDefault().Value;
 				if (firstOrDefault == "A")
 				{
 					usersViewModel.AuthLevel = 3;
