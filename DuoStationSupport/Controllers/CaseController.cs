@@ -290,31 +290,31 @@ namespace DuoStationSupport.Controllers
             }
 
             newData.DrawerHeight = 400;
-            if(config.Value.Show.IconCases != 1)
+            if(config.Value.Show.IconCases != BoolParam.True)
             {
                 newData.DrawerHeight = newData.DrawerHeight - 40;
             }
-            if (config.Value.Show.IconDevices != 1)
+            if (config.Value.Show.IconDevices != BoolParam.True)
             {
                 newData.DrawerHeight = newData.DrawerHeight - 40;
             }
-            if (config.Value.Show.IconFAQ != 1)
+            if (config.Value.Show.IconFAQ != BoolParam.True)
             {
                 newData.DrawerHeight = newData.DrawerHeight - 40;
             }
-            if (config.Value.Show.IconInfo != 1)
+            if (config.Value.Show.IconInfo != BoolParam.True)
             {
                 newData.DrawerHeight = newData.DrawerHeight - 40;
             }
-            if (config.Value.Show.IconKB != 1)
+            if (config.Value.Show.IconKB != BoolParam.True)
             {
                 newData.DrawerHeight = newData.DrawerHeight - 40;
             }
-            if (config.Value.Show.IconNewCase != 1)
+            if (config.Value.Show.IconNewCase != BoolParam.True)
             {
                 newData.DrawerHeight = newData.DrawerHeight - 40;
             }
-            if (config.Value.Show.IconSearch != 1)
+            if (config.Value.Show.IconSearch != BoolParam.True)
             {
                 newData.DrawerHeight = newData.DrawerHeight - 40;
             }
@@ -733,7 +733,7 @@ namespace DuoStationSupport.Controllers
                 }
                 if (config.Value.NewCase.UseCasePriority == 2)
                 {
-                    if (submission.Priority == -2)
+                    if (submission.Priority == (short)CasePriority.DS_CASE_PRIO_NONE)
                     {
                         createCase = false;
                     }
@@ -1093,13 +1093,13 @@ namespace DuoStationSupport.Controllers
             switch (statusCookie)
             {
                 case "1":
-                    caseList = caseList.Where(C => C.Status >= 0 && C.Status <= 5).ToList();
+                    caseList = caseList.Where(C => C.Status >= (byte)CaseStatus.DS_CASE_STATUS_NEW && C.Status <= (byte)CaseStatus.DS_CASE_STATUS_WAITING).ToList();
                     break;
                 case "2":
-                    caseList = caseList.Where(C => C.Status == 6 || C.Status == 7).ToList();
+                    caseList = caseList.Where(C => C.Status == (byte)CaseStatus.DS_CASE_STATUS_PAUSED || C.Status == (byte)CaseStatus.DS_CASE_STATUS_POSTPONED).ToList();
                     break;
                 case "3":
-                    caseList = caseList.Where(C => C.Status >= 8 && C.Status <= 12).ToList();
+                    caseList = caseList.Where(C => C.Status >= (byte)CaseStatus.DS_CASE_STATUS_CANCELLED && C.Status <= (byte)CaseStatus.DS_CASE_STATUS_NOTAPPROVED).ToList();
                     break;
                 default:
                     break;
@@ -1197,7 +1197,7 @@ namespace DuoStationSupport.Controllers
                                 CaseEvent caseEvent = new CaseEvent
                                 {
                                     CaseId = theCase.CaseId,
-                                    CaseEventType = (short)1002,
+                                    CaseEventType = (short)CaseEventType.DS_CASE_EVENT_TYPE_AUTO,
                                     CaseEventCreatedDate = DateTime.Now.ToUniversalTime(),
                                     CaseEventCreatedUser = User.Identity.Name,
                                     CaseEventStatus = submission.Status
@@ -1632,31 +1632,31 @@ namespace DuoStationSupport.Controllers
             if(type != null && status != null)
             {
                 List<dsCaseStatus> statusList = new List<dsCaseStatus>();
-                if (type.Value == 0)
+                if (type.Value == (byte)CaseType.DS_CASE_TYPE_GENERAL)
                 {
                     statusList = settingsManager.GeneralCasesSettings.StatusSettings;
                 }
-                else if (type.Value == 1)
+                else if (type.Value == (byte)CaseType.DS_CASE_TYPE_SUPPORT)
                 {
                     statusList = settingsManager.SupportCasesSettings.StatusSettings;
                 }
-                else if (type.Value == 2)
+                else if (type.Value == (byte)CaseType.DS_CASE_TYPE_PURCHASE)
                 {
                     statusList = settingsManager.PurchaseCasesSettings.StatusSettings;
                 }
-                else if (type.Value == 3)
+                else if (type.Value == (byte)CaseType.DS_CASE_TYPE_CHANGE)
                 {
                     statusList = settingsManager.ChangeCasesSettings.StatusSettings;
                 }
-                else if (type.Value == 4)
+                else if (type.Value == (byte)CaseType.DS_CASE_TYPE_PROBLEM)
                 {
                     statusList = settingsManager.ProblemCasesSettings.StatusSettings;
                 }
-                else if (type.Value == 5)
+                else if (type.Value == (byte)CaseType.DS_CASE_TYPE_INCIDENT)
                 {
                     statusList = settingsManager.IncidentCasesSettings.StatusSettings;
                 }
-                else if (type.Value == 6)
+                else if (type.Value == (byte)CaseType.DS_CASE_TYPE_REQUEST)
                 {
                     statusList = settingsManager.RequestCasesSettings.StatusSettings;
                 }
@@ -1819,13 +1819,13 @@ namespace DuoStationSupport.Controllers
                     CaseCalcTime = null,
                     CaseDebit = true,
                     CaseExternalNumber = submission.Reference,
-                    CaseType = 2, 
+                    CaseType = (byte)CaseType.DS_CASE_TYPE_PURCHASE,
                     CaseCalcDate = submission.DeliveryDate, 
                     CaseArchived = false,
                     CaseServiceLevelUpdate = false,
                     CaseIsTemplate = false,
-                    CaseStatus = 0,
-                    CasePriority = 0,
+                    CaseStatus = (byte)CaseStatus.DS_CASE_STATUS_NEW,
+                    CasePriority = (short)CasePriority.DS_CASE_PRIO_NORMAL,
                     CaseName = "Web order",
                     CaseReportedBy = User.Identity.Name
                 };
@@ -1873,7 +1873,7 @@ namespace DuoStationSupport.Controllers
                     //Adding event that its created
                     CaseEvent ce = new CaseEvent
                     {
-                        CaseEventType = (short)1003,
+                        CaseEventType = (short)CaseEventType.DS_CASE_EVENT_TYPE_EXTERNAL,
                         CaseEventCreatedDate = DateTime.Now.ToUniversalTime(),
                         CaseEventCreatedUser = User.Identity.Name,
                         CaseEventStatus = myCase.CaseStatus,
@@ -1888,7 +1888,7 @@ namespace DuoStationSupport.Controllers
                         {
                             CaseId = myCase.CaseId,
                             CaseContactName = user.UserFullName,
-                            CaseContactRole = 3,
+                            CaseContactRole = (byte)CaseContactRole.DS_CASE_CONTACT_ORDERER,
                             CaseContactGroup = user.UserGroupName
                         };
                         objCase.AddCaseContact(contact);

@@ -555,31 +555,31 @@ namespace DuoStationSupport.Controllers
         private int GetDrawerHeight()
         {
             int height = 400;
-            if (config.Value.Show.IconCases != 1)
+            if (config.Value.Show.IconCases != BoolParam.True)
             {
                 height -= 40;
             }
-            if (config.Value.Show.IconDevices != 1)
+            if (config.Value.Show.IconDevices != BoolParam.True)
             {
                 height -= 40;
             }
-            if (config.Value.Show.IconFAQ != 1)
+            if (config.Value.Show.IconFAQ != BoolParam.True)
             {
                 height -= 40;
             }
-            if (config.Value.Show.IconInfo != 1)
+            if (config.Value.Show.IconInfo != BoolParam.True)
             {
                 height -= 40;
             }
-            if (config.Value.Show.IconKB != 1)
+            if (config.Value.Show.IconKB != BoolParam.True)
             {
                 height -= 40;
             }
-            if (config.Value.Show.IconNewCase != 1)
+            if (config.Value.Show.IconNewCase != BoolParam.True)
             {
                 height -= 40;
             }
-            if (config.Value.Show.IconSearch != 1)
+            if (config.Value.Show.IconSearch != BoolParam.True)
             {
                 height -= 40;
             }

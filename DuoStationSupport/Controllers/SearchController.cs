@@ -79,45 +79,45 @@ namespace DuoStationSupport.Controllers
                 langId = TempData["language"].ToString();
             }
 
-            SearchingViewModel objLoginViewModel = new SearchingViewModel();
-            objLoginViewModel.Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID);
-            objLoginViewModel.ReturnUrl = "search/searchindex";
-            objLoginViewModel.IsInternetExplorer = IsInternetExplorer();
+            SearchingViewModel searchingViewModel = new SearchingViewModel();
+            searchingViewModel.Translations = objLanguage.GetTranslations(langId, config.Value.System.DefaultLanguageID);
+            searchingViewModel.ReturnUrl = "search/searchindex";
+            searchingViewModel.IsInternetExplorer = IsInternetExplorer();
             if (HttpContext.Request.Cookies["ShowNewOrder"] != null && HttpContext.Request.Cookies["ShowNewOrder"] == "true")
             {
-                objLoginViewModel.ShowNewOrder = true;
+                searchingViewModel.ShowNewOrder = true;
             }
-            objLoginViewModel.DrawerHeight = GetDrawerHeight();
+            searchingViewModel.DrawerHeight = GetDrawerHeight();
             // The cookie is written only when the translation lookup asks for it. The flag is then
             // cleared on the model passed to the view.
-            if (objLoginViewModel.Translations.SetLangCookie)
+            if (searchingViewModel.Translations.SetLangCookie)
             {
                 HttpContext.Response.Cookies.Append("language", langId);
-                objLoginViewModel.Translations.SetLangCookie = false;
+                searchingViewModel.Translations.SetLangCookie = false;
             }
 
-            objLoginViewModel.SearchValue = HttpContext.Session.GetString("SearchValue");
+            searchingViewModel.SearchValue = HttpContext.Session.GetString("SearchValue");
             // The session filter is stored by SetCookie as a string and must parse as an integer.
             // -1 means no type filter.
             if (HttpContext.Session.GetString("SearchTypeFilter") != null)
             {
-                objLoginViewModel.SearchType = int.Parse(HttpContext.Session.GetString("SearchTypeFilter"));
+                searchingViewModel.SearchType = int.Parse(HttpContext.Session.GetString("SearchTypeFilter"));
             }
             else
             {
-                objLoginViewModel.SearchType = -1;
+                searchingViewModel.SearchType = -1;
             }
 
-            objLoginViewModel.ShowLogin = !HttpContext.User.Identity.IsAuthenticated;
+            searchingViewModel.ShowLogin = !HttpContext.User.Identity.IsAuthenticated;
             if (HttpContext.User.Identity.IsAuthenticated)
             {
-                objLoginViewModel.MyOrganisation = objUser.GetUserOrganisationName(HttpContext.User.Identity.Name);
+                searchingViewModel.MyOrganisation = objUser.GetUserOrganisationName(HttpContext.User.Identity.Name);
             }
             // The return URL is rewritten on every visit to this page.
-            HttpContext.Response.Cookies.Append("returnUrl", objLoginViewModel.ReturnUrl);
-            objLoginViewModel.Config = config.Value;
-            objLoginViewModel.CaseIdPrefix = objCase.GetPrefix();
-            return View(objLoginViewModel);
+            HttpContext.Response.Cookies.Append("returnUrl", searchingViewModel.ReturnUrl);
+            searchingViewModel.Config = config.Value;
+            searchingViewModel.CaseIdPrefix = objCase.GetPrefix();
+            return View(searchingViewModel);
         }
         #endregion
 
@@ -170,41 +170,41 @@ namespace DuoStationSupport.Controllers
             {
                 searchType = int.Parse(HttpContext.Session.GetString("SearchTypeFilter"));
             }
-            List<SearchViewModel> objSearch1 = new List<SearchViewModel>();
-            List<SearchViewModel> objSearch2 = new List<SearchViewModel>();
-            List<SearchViewModel> objSearch3 = new List<SearchViewModel>();
+            List<SearchViewModel> allResults = new List<SearchViewModel>();
+            List<SearchViewModel> caseResults = new List<SearchViewModel>();
+            List<SearchViewModel> infoResults = new List<SearchViewModel>();
 
 
             // Without search text in the session, all lists stay empty, so the grid gets no rows
             // whatever the filter is.
             if (search != null)
             {
-                objSearch2 = objSearch.GetSearchesCases(search).ToList();
-                objSearch3 = objSearch.GetSearchesInfo(search).ToList();
-                objSearch1 = objSearch2.Concat(objSearch3).ToList();
+                caseResults = objSearch.GetSearchesCases(search).ToList();
+                infoResults = objSearch.GetSearchesInfo(search).ToList();
+                allResults = caseResults.Concat(infoResults).ToList();
             }
 
             // Filters 0, 1 and 2 pick from the info results by Type. Filter 3 returns only cases.
             // Any other value, including -1, returns cases followed by info items.
-            if (searchType == 0)
+            if (searchType == (int)InfoType.DS_INFO_TYPE_INFO)
             {
-                return DataSourceLoader.Load(objSearch3.Where(i => i.Type == 0), loadOptions);
+                return DataSourceLoader.Load(infoResults.Where(i => i.Type == (int)InfoType.DS_INFO_TYPE_INFO), loadOptions);
             }
-            if (searchType == 1)
+            if (searchType == (int)InfoType.DS_INFO_TYPE_FAQ)
             {
-                return DataSourceLoader.Load(objSearch3.Where(i => i.Type == 1), loadOptions);
+                return DataSourceLoader.Load(infoResults.Where(i => i.Type == (int)InfoType.DS_INFO_TYPE_FAQ), loadOptions);
             }
-            if (searchType == 2)
+            if (searchType == (int)InfoType.DS_INFO_TYPE_KB)
             {
-                return DataSourceLoader.Load(objSearch3.Where(i => i.Type == 2), loadOptions);
+                return DataSourceLoader.Load(infoResults.Where(i => i.Type == (int)InfoType.DS_INFO_TYPE_KB), loadOptions);
             }
-            if (searchType == 3)
+            if (searchType == SearchDataAccessLayer.SEARCH_TYPE_CASE)
             {
-                return DataSourceLoader.Load(objSearch2, loadOptions);
+                return DataSourceLoader.Load(caseResults, loadOptions);
             }
             else
             {
-                return DataSourceLoader.Load(objSearch1, loadOptions);
+                return DataSourceLoader.Load(allResults, loadOptions);
             }
 
         }
@@ -216,25 +216,25 @@ namespace DuoStationSupport.Controllers
         private int GetDrawerHeight()
         {
             int height = 400;
-            if (config.Value.Show.IconCases != 1)
+            if (config.Value.Show.IconCases != BoolParam.True)
             {
                 height -= 40;
             }
-            if (config.Value.Show.IconDevices != 1)
+            if (config.Value.Show.IconDevices != BoolParam.True)
             {
                 height -= 40;
             }
-            if (config.Value.Show.IconFAQ != 1)
+            if (config.Value.Show.IconFAQ != BoolParam.True)
             {
                 height -= 40;
             }
-            if (config.Value.Show.IconInfo != 1) { height -= 40; }
-            if (config.Value.Show.IconKB != 1)
+            if (config.Value.Show.IconInfo != BoolParam.True) { height -= 40; }
+            if (config.Value.Show.IconKB != BoolParam.True)
             {
                 height -= 40;
             }
-            if (config.Value.Show.IconNewCase != 1) { height -= 40; }
-            if (config.Value.Show.IconSearch != 1) { height -= 40; }
+            if (config.Value.Show.IconNewCase != BoolParam.True) { height -= 40; }
+            if (config.Value.Show.IconSearch != BoolParam.True) { height -= 40; }
             return height;
         }
     }

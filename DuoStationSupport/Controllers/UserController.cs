@@ -117,31 +117,31 @@ namespace DuoStationSupport.Controllers
 
 			//Set the height of drawer containing the icon display.
 			usersViewModel.DrawerHeight = 400;
-			if (config.Value.Show.IconCases != 1)
+			if (config.Value.Show.IconCases != BoolParam.True)
 			{
 				usersViewModel.DrawerHeight = usersViewModel.DrawerHeight - 40;
 			}
-			if (config.Value.Show.IconDevices != 1)
+			if (config.Value.Show.IconDevices != BoolParam.True)
 			{
 				usersViewModel.DrawerHeight = usersViewModel.DrawerHeight - 40;
 			}
-			if (config.Value.Show.IconFAQ != 1)
+			if (config.Value.Show.IconFAQ != BoolParam.True)
 			{
 				usersViewModel.DrawerHeight = usersViewModel.DrawerHeight - 40;
 			}
-			if (config.Value.Show.IconInfo != 1)
+			if (config.Value.Show.IconInfo != BoolParam.True)
 			{
 				usersViewModel.DrawerHeight = usersViewModel.DrawerHeight - 40;
 			}
-			if (config.Value.Show.IconKB != 1)
+			if (config.Value.Show.IconKB != BoolParam.True)
 			{
 				usersViewModel.DrawerHeight = usersViewModel.DrawerHeight - 40;
 			}
-			if (config.Value.Show.IconNewCase != 1)
+			if (config.Value.Show.IconNewCase != BoolParam.True)
 			{
 				usersViewModel.DrawerHeight = usersViewModel.DrawerHeight - 40;
 			}
-			if (config.Value.Show.IconSearch != 1)
+			if (config.Value.Show.IconSearch != BoolParam.True)
 			{
 				usersViewModel.DrawerHeight = usersViewModel.DrawerHeight - 40;
 			}
@@ -435,7 +435,7 @@ namespace DuoStationSupport.Controllers
 				};
 
 
-				if (config.Value.System.UseLoginCookies == 1)
+				if (config.Value.System.UseLoginCookies == BoolParam.True)
 				{
 					properties.IsPersistent = true;
 				}
