@@ -517,21 +517,21 @@ namespace DuoStationSupport.Controllers
             }
             if (category != null)
             {
-                var foo = category.IndexOf("_");
-                if (foo != -1)
+                var separatorIndex = category.IndexOf("_");
+                if (separatorIndex != -1)
                 {
-                    cat1 = int.Parse(category.Substring(0, foo));
-                    var bar = category.Substring(foo + 1);
-                    foo = bar.IndexOf("_");
-                    if (foo != -1)
+                    cat1 = int.Parse(category.Substring(0, separatorIndex));
+                    var rest = category.Substring(separatorIndex + 1);
+                    separatorIndex = rest.IndexOf("_");
+                    if (separatorIndex != -1)
                     {
-                        cat2 = int.Parse(bar.Substring(0, foo));
-                        bar = bar.Substring(foo + 1);
-                        cat3 = int.Parse(bar);
+                        cat2 = int.Parse(rest.Substring(0, separatorIndex));
+                        rest = rest.Substring(separatorIndex + 1);
+                        cat3 = int.Parse(rest);
                     }
                     else
                     {
-                        cat2 = int.Parse(bar);
+                        cat2 = int.Parse(rest);
                     }
                 }
                 else
@@ -695,21 +695,21 @@ namespace DuoStationSupport.Controllers
             int? selectedCat1 = null, selectedCat2 = null, selectedCat3 = null;
             if (category != null)
             {
-                var foo = category.IndexOf("_");
-                if (foo != -1)
+                var separatorIndex = category.IndexOf("_");
+                if (separatorIndex != -1)
                 {
-                    selectedCat1 = int.Parse(category.Substring(0, foo));
-                    var bar = category.Substring(foo + 1);
-                    foo = bar.IndexOf("_");
-                    if (foo != -1)
+                    selectedCat1 = int.Parse(category.Substring(0, separatorIndex));
+                    var rest = category.Substring(separatorIndex + 1);
+                    separatorIndex = rest.IndexOf("_");
+                    if (separatorIndex != -1)
                     {
-                        selectedCat2 = int.Parse(bar.Substring(0, foo));
-                        bar = bar.Substring(foo + 1);
-                        selectedCat3 = int.Parse(bar);
+                        selectedCat2 = int.Parse(rest.Substring(0, separatorIndex));
+                        rest = rest.Substring(separatorIndex + 1);
+                        selectedCat3 = int.Parse(rest);
                     }
                     else
                     {
-                        selectedCat2 = int.Parse(bar);
+                        selectedCat2 = int.Parse(rest);
                     }
                 }
                 else

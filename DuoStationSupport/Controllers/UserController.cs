@@ -101,8 +101,8 @@ namespace DuoStationSupport.Controllers
 			if (HttpContext.User.Identity.IsAuthenticated)
 			{
 				usersViewModel.MyOrganisation = objUser.GetUserOrganisationName(HttpContext.User.Identity.Name);
-				var firstOrDefault = HttpContext.User.Claims.Where(C => C.Type == ClaimTypes.Role).SingleOrDefault().Value;
-				if (firstOrDefault == "A")
+				var userRole = HttpContext.User.Claims.Where(C => C.Type == ClaimTypes.Role).SingleOrDefault().Value;
+				if (userRole == "A")
 				{
 					usersViewModel.AuthLevel = 3;
 				}
