@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.Mime;
 using System.Security.Claims;
 using System.Threading.Tasks;
 using DevExtreme.AspNet.Data;
@@ -895,19 +894,19 @@ namespace DuoStationSupport.Controllers
         }
         private IActionResult SplitReturnUrl(string returnUrl, bool loginShow, bool newCaseShow,bool newOrderShow)
         {
-            var p1 = returnUrl.Split("/").First();
-            var p2 = returnUrl.Split("/").ElementAt(1);
+            var controllerName = returnUrl.Split("/").First();
+            var actionName = returnUrl.Split("/").ElementAt(1);
             TempData["showNewCase"] = newCaseShow;
             TempData["showLogin"] = loginShow;
             TempData["showNewOrder"] = newOrderShow;
             if (returnUrl.Split("/").Length == 3)
             {
-                var p3 = returnUrl.Split("/").ElementAt(2);
-                return RedirectToAction(p2, p1, new { id = p3 });
+                var reqId = returnUrl.Split("/").ElementAt(2);
+                return RedirectToAction(actionName, controllerName, new { id = reqId });
             }
             else
             {
-                return RedirectToAction(p2, p1);
+                return RedirectToAction(actionName, controllerName);
             }
         }
 
@@ -956,7 +955,7 @@ namespace DuoStationSupport.Controllers
                     CaseEventType = submission.Type,
                     CaseId = submission.CaseId,
                     CaseEventCreatedDate = DateTime.Now.ToUniversalTime(),
-                    CaseEventStatus = (byte)0, 
+                    CaseEventStatus = 0,
                     CaseEventWeb = true //To get it to leave the notification bubble
                 };
                 bool createCaseEvent = true;
@@ -989,7 +988,7 @@ namespace DuoStationSupport.Controllers
                 {
                     if (createCaseEvent)
                     {
-                        var result = objCaseEvent.AddCaseEvent(caseEvent);
+                        objCaseEvent.AddCaseEvent(caseEvent);
 
                         return true;
                     }
@@ -1132,8 +1131,7 @@ namespace DuoStationSupport.Controllers
         [HttpGet]
         public IEnumerable<CaseViewModel> GetAllCases()
         {
-            List<CaseViewModel> caseList = GetPermittedCases(objCase.GetAllCases("").ToList());
-            return caseList;
+            return GetPermittedCases(objCase.GetAllCases("").ToList());
         }
 
         /// <summary>
@@ -1660,16 +1658,14 @@ namespace DuoStationSupport.Controllers
                 {
                     statusList = settingsManager.RequestCasesSettings.StatusSettings;
                 }
-                bool retValue = statusList.ElementAt(status.Value).Log;
-                return retValue;
+                return statusList.ElementAt(status.Value).Log;
             }
             return false;
         }
 
         public IEnumerable<Item> GetItems()
         {
-            IEnumerable<Item> Itemss = objItem.GetAllItems();
-            return Itemss;
+            return objItem.GetAllItems();
         }
 
         //Order
@@ -2005,13 +2001,11 @@ namespace DuoStationSupport.Controllers
             {
                 path = Path.Combine(config.Value.System.FileUploadPath, docDoc.DocumentPath);
             }
-            string contentRootPath = Path.GetFileNameWithoutExtension(docDoc.DocumentName) + Path.GetExtension(docDoc.DocumentPath);
+            string downloadFileName = Path.GetFileNameWithoutExtension(docDoc.DocumentName) + Path.GetExtension(docDoc.DocumentPath);
             if (System.IO.File.Exists(path))
             {
-                var bytes = System.IO.File.ReadAllBytes(path);
                 FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
 
-                MemoryStream stream = new MemoryStream(bytes);
                 var contentType = "";
                 var contentTypeProvider = new FileExtensionContentTypeProvider();
 
@@ -2023,16 +2017,11 @@ namespace DuoStationSupport.Controllers
                 {
                     contentType = "application/octet-stream";
                 }
-                 var cd = new ContentDisposition
-                {
-                     FileName = contentRootPath,
-                     Inline = false  // false = prompt the user for downloading;  true = browser to try to show the file inline
-                };
                 if (contentType == "application/pdf")
                 {
                     return File(fs, contentType);
                 }
-                return File(fs, contentType, contentRootPath); //last data is the same name that the file will be saved with.
+                return File(fs, contentType, downloadFileName); //last data is the same name that the file will be saved with.
             }
             return RedirectToAction("Error");
         }
@@ -2061,8 +2050,7 @@ namespace DuoStationSupport.Controllers
             var result = objDoc.AddDocument(doc);
             if (result > 0)
             {
-                var doc2 = objDoc.AddDocLink(doc.DocumentId, caseId);
-                if (doc2 == 1)
+                if (objDoc.AddDocLink(doc.DocumentId, caseId) == 1)
                 {
                     return true;
                 }

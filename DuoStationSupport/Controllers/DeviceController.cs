@@ -417,7 +417,6 @@ namespace DuoStationSupport.Controllers
 
         public string GetUserDeviceName(string name, string groupName)
         {
-            var theUser = objUser.GetUserDataByName(name, groupName);
             var theDevice = objInventory.GetAllInventory().Where(I => I.InventoryUserName == name).FirstOrDefault();
             return theDevice?.InventoryName;
         }
@@ -509,8 +508,7 @@ namespace DuoStationSupport.Controllers
 
         public IEnumerable<Software> GetSoftwares(Guid inventoryId)
         {
-            var theSoftware = objSoftware.GetDeviceSoftware(inventoryId).ToList();
-            return theSoftware;
+            return objSoftware.GetDeviceSoftware(inventoryId).ToList();
         }
     }
 }
