@@ -225,7 +225,7 @@ namespace DuoStationSupport.Controllers
             newData.ShowNewOrder = false;
             if (routeValue == "new") //In case we want to create a new Case with the old URL
             {
-                newData.ShowNewCase = true; ;
+                newData.ShowNewCase = true;
             }
             else if (routeValue == "newOrder")
             {
